@@ -1,0 +1,62 @@
+#pragma warning disable 1591
+
+namespace Fenvodex.Views.HomeFeed
+{
+    partial class AccountTOCView : global::Fenvodex.Controls.FenvodexImageParent, global::Windows.UI.Xaml.Markup.IComponentConnector
+    {
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private global::Windows.UI.Xaml.Data.CollectionViewSource AccountGroups;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private global::Windows.UI.Xaml.Controls.ListView AccountList;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private global::Windows.UI.Xaml.Controls.StackPanel LoadingPanel;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private global::Windows.UI.Xaml.Controls.StackPanel FetchFailedPanel;
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private global::Windows.UI.Xaml.Controls.ProgressRing LoadingProgressRing;
+
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        private bool _contentLoaded;
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+                return;
+
+            _contentLoaded = true;
+            global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/HomeFeed/AccountTOCView.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+ 
+            AccountGroups = (global::Windows.UI.Xaml.Data.CollectionViewSource)this.FindName("AccountGroups");
+            AccountList = (global::Windows.UI.Xaml.Controls.ListView)this.FindName("AccountList");
+            LoadingPanel = (global::Windows.UI.Xaml.Controls.StackPanel)this.FindName("LoadingPanel");
+            FetchFailedPanel = (global::Windows.UI.Xaml.Controls.StackPanel)this.FindName("FetchFailedPanel");
+            LoadingProgressRing = (global::Windows.UI.Xaml.Controls.ProgressRing)this.FindName("LoadingProgressRing");
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
+        public void Connect(int connectionId, object target)
+        {
+            switch (connectionId)
+            {
+            case 1:
+                {
+                    global::Windows.UI.Xaml.Controls.ListViewBase element1 = (global::Windows.UI.Xaml.Controls.ListViewBase)target;
+                    global::System.Runtime.InteropServices.WindowsRuntime.WindowsRuntimeMarshal.AddEventHandler<global::Windows.UI.Xaml.Controls.ItemClickEventHandler>(new global::System.Func<global::Windows.UI.Xaml.Controls.ItemClickEventHandler, global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element1.add_ItemClick), new global::System.Action<global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element1.remove_ItemClick), (global::Windows.UI.Xaml.Controls.ItemClickEventHandler) this.AccountList_ItemClick);
+                }
+                break;
+            case 2:
+                {
+                    global::Windows.UI.Xaml.Controls.Primitives.ButtonBase element2 = (global::Windows.UI.Xaml.Controls.Primitives.ButtonBase)target;
+                    global::System.Runtime.InteropServices.WindowsRuntime.WindowsRuntimeMarshal.AddEventHandler<global::Windows.UI.Xaml.RoutedEventHandler>(new global::System.Func<global::Windows.UI.Xaml.RoutedEventHandler, global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element2.add_Click), new global::System.Action<global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element2.remove_Click), (global::Windows.UI.Xaml.RoutedEventHandler) this.AppBarRefresh_Click);
+                }
+                break;
+            }
+            this._contentLoaded = true;
+        }
+    }
+}
+
+#pragma warning restore 1591
