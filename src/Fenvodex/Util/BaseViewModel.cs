@@ -1,11 +1,11 @@
 using System.ComponentModel;
 
-namespace Fenvodex.Views
+namespace Fenvodex.Models
 {
     /// <summary>
     /// Base class for View models that implements INotifyPropertyChanged.
     /// </summary>
-    public class BaseViewModel : INotifyPropertyChanged
+    public class BaseModel : INotifyPropertyChanged
     {
         /// <summary>
         /// Event to be triggered when a property in the viewmodel is updated.
