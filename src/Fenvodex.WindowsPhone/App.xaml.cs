@@ -19,6 +19,7 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Navigation;
 using Windows.UI.Xaml.Resources;
 using Fenvodex.Models;
+using User = Fenvodex.Models.User;
 using Fenvodex.Device;
 using System.Threading.Tasks;
 using Fenvodex.Common;
@@ -508,7 +509,7 @@ namespace Fenvodex
                 activePage.RestoreAsActive();
             }
 
-            var loadingPage = ActivePage as LayoutAwarePage;
+            var loadingPage = ActivePage as BasePage;
             if (loadingPage != null)
             {
                 loadingPage.RestoreAsActive();
@@ -523,6 +524,17 @@ namespace Fenvodex
             {
                 lastOfflineNetworkState = DeviceInfo.IsNetworkOnline;
                 await AppConfig.Instance.Load();
+            }
+
+            // Once the app config is read (RatingPrompt.Init runs after it), offer the rating prompt and the beta update
+            if (AppConfig.Instance.Json != null)
+            {
+                await Device.RatingPrompt.TryToShow();
+
+                if (DateTime.UtcNow - Device.Updater.LastCheckTime > kBetaUpdatePromptInterval)
+                {
+                    await Device.Updater.CheckForBetaUpdate();
+                }
             }
         }
 

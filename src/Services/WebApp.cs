@@ -207,7 +207,7 @@ namespace Fenvodex.Services {
             }
 
             var uri = WebApp.GetUri(String.Format("/api/{0}", apiPath));
-            return await HttpUtils.DownloadRemoteFileToJSONObject<JToken>(uri, httpMethod: HttpMethod.Post, parameters: defaultParams);
+            return await HttpUtils.DownloadRemoteFileToJSONObject<JToken>(uri, httpMethod: HttpMethod.Post, postBody: defaultParams);
         }
 
         public static async Task<JToken> CreateMagazine(string title, string description, string category, bool isPublic) {

@@ -9,7 +9,6 @@ using Fenvodex.Models;
 using Fenvodex.Views.HomeFeed;
 using System.Collections.ObjectModel;
 using Fenvodex.Utils;
-using Fenvodex.Service;
 using Fenvodex.Common;
 using Fenvodex.Static;
 
@@ -18,6 +17,13 @@ namespace Fenvodex.Views
     public sealed partial class ContentGuidePage : BasePage
     {
         public ObservableCollection<ContentGuideCategoryTile> Tiles { get; private set; }
+        public ContentGuidePage()
+        {
+            Tiles = new ObservableCollection<ContentGuideCategoryTile>();
+            this.InitializeComponent();
+            this.Loaded += ContentGuidePage_Loaded;
+            this.Unloaded += ContentGuidePage_Unloaded;
+        }
         private void ContentGuidePage_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateContentGuide();

@@ -10,7 +10,6 @@ using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Navigation;
-using Fenvodex.Service;
 using Fenvodex.Common;
 using Fenvodex.Static;
 
@@ -19,6 +18,13 @@ namespace Fenvodex.Views
     public sealed partial class ContentGuideSectionPage : BasePage
     {
         private string _gourpId;
+
+        public ContentGuideSectionPage()
+        {
+            this.InitializeComponent();
+            this.Loaded += ContentGuideSectionPage_Loaded;
+            this.Unloaded += ContentGuideSectionPage_Unloaded;
+        }
 
         private void ContentGuideSectionPage_Loaded(object sender, RoutedEventArgs e)
         {
@@ -64,7 +70,7 @@ namespace Fenvodex.Views
                                             DisplayTitle = section.brick == null ? section.title : (section.brick.showTitle.HasValue && section.brick.showTitle.Value) ? section.title : string.Empty,
                                             DisplayDescription = section.description,
                                             PerRow = perRow,
-                                            Type = section.brick != null ? ContentGuideSectionTile.ItemType.Brick : ContentGuideSectionTile.ItemType.Companion,
+                                            Type = section.brick != null ? ContentGuideSectionTile.ItemType.WithBrick : ContentGuideSectionTile.ItemType.WithFollowButton,
                                             IsFollowing = User.Current.GetUserSubscription(section.remoteid) != null,
                                             RemoteID = section.remoteid,
                                             Title = section.title,

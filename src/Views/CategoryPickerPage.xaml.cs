@@ -9,7 +9,6 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Fenvodex.Common;
 using Windows.UI.Xaml.Navigation;
-using Fenvodex.ViewModels;
 using Fenvodex.Strings;
 using Fenvodex.Views.HomeFeed;
 using Fenvodex.Controls;
@@ -17,8 +16,6 @@ using Windows.UI.Xaml.Input;
 using Windows.UI.ViewManagement;
 using Fenvodex.Models;
 using Fenvodex.Static;
-using Fenvodex.Bindings;
-using Fenvodex.Helpers;
 using System.Threading.Tasks;
 using Fenvodex.Services;
 
@@ -32,6 +29,17 @@ namespace Fenvodex.Views
         private bool _selectSuccess;
 
         public ObservableCollection<CategoryPickerTile> Categories { get; set; }
+
+        public CategoryPickerPage()
+        {
+            Categories = new ObservableCollection<CategoryPickerTile>();
+            _cachedSelectedCategories = new List<string>();
+            this.InitializeComponent();
+            this.Loaded += CategoryPickerPage_Loaded;
+            this.Unloaded += CategoryPickerPage_Unloaded;
+            this.NavigationHelper.LoadState += NavigationHelper_LoadState;
+            this.NavigationHelper.SaveState += NavigationHelper_SaveState;
+        }
 
         private void CategoryPickerPage_Loaded(object sender, RoutedEventArgs e)
         {

@@ -10,6 +10,7 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
+using Fenvodex.Common;
 using Fenvodex.Controls;
 using Fenvodex.Models;
 using Fenvodex.Static;

@@ -1,11 +1,9 @@
 using Fenvodex.Common;
 using Fenvodex.Static;
 using Fenvodex.Device;
-using Fenvodex.Network;
 using Fenvodex.Models;
 using Fenvodex.Services;
 using Fenvodex.Strings;
-using Fenvodex.Util;
 using Windows.UI.Popups;
 using Windows.UI;
 using Windows.UI.Xaml;
@@ -20,6 +18,11 @@ using Windows.UI.Xaml.Input;
 
 namespace Fenvodex.Views {
     public sealed partial class FirstLaunchCoverPage : BasePage {
+        public FirstLaunchCoverPage() {
+            this.InitializeComponent();
+            this.Loaded += FirstLaunchCoverPage_Loaded;
+        }
+
         private void FirstLaunchCoverPage_Loaded(object sender, RoutedEventArgs e) {
             string termsFormat = ClientStrings.Instance.Get("first_launch_category_picker_terms_format");
             // Clear decoration and strings.

@@ -6,12 +6,9 @@ using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading;
 using System.Threading.Tasks;
 using Fenvodex.Common;
-using Fenvodex.Controllers;
 using Fenvodex.Device;
 using Fenvodex.Extensions;
 using Fenvodex.Models;
-using Fenvodex.Pages;
-using Fenvodex.ReaderControls;
 using Fenvodex.Services;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
@@ -53,6 +50,31 @@ namespace Fenvodex.Views
         private Stopwatch _eapStopwatch;
         private Stopwatch _flipmagStopwatch;
         private string _cdnHost;
+
+        public FlipmagPage()
+        {
+            this.BottomAppBarButtons = new List<string>()
+            {
+                "winshare",
+                "like",
+                "comment",
+                "flip",
+            };
+            this.BottomAppBarMenus = new List<string>()
+            {
+                "flag_inappropriate",
+                "view_on_web_popover",
+            };
+            this.BottomAppBarUserMagazineMenus = new List<string>()
+            {
+                "remove_article",
+                "promote_to_cover",
+            };
+            this.ShouldEmitItemViewed = true;
+            this.BasePageAppBarIncludeDarkMode = true;
+            this.InitializeComponent();
+            this.Unloaded += Flipmag_Unloaded;
+        }
         
         /// <summary>
         /// Flipmag timeout timer event

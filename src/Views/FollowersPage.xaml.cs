@@ -30,6 +30,14 @@ namespace Fenvodex.Views
     {
         public ObservableCollection<FollowTileGroup> Groups { get; private set; }
 
+        public FollowersPage()
+        {
+            Groups = new ObservableCollection<FollowTileGroup>();
+            this.InitializeComponent();
+            this.Loaded += FollowersPage_Loaded;
+            this.Unloaded += FollowersPage_Unloaded;
+        }
+
         private FollowTileGroup _profileFollowersGroup;
 
         int _totalFollowers;
@@ -126,6 +134,7 @@ namespace Fenvodex.Views
             if (loadingInitial)
             {
                 // clear old data if needed
+                _pageKey = null;
                 this._profileFollowersGroup = new FollowTileGroup() { DisplayTitle = String.Format(ClientStrings.Instance.Get("follower_list_profile_format"), _profileFollowers) };
                 this.Groups.Clear();
                 this.Groups.Add(this._profileFollowersGroup);

@@ -9,9 +9,9 @@ using Windows.UI.ViewManagement;
 using Windows.UI.Xaml;
 using Fenvodex.Data;
 using Fenvodex.Device;
-using Fenvodex.GoogleAnalytics;
 using Fenvodex.Models;
 using Fenvodex.Services;
+using Fenvodex.Static;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
 using Windows.UI.Xaml.Controls;
@@ -62,6 +62,19 @@ namespace Fenvodex.Views
 
         private ObservableCollection<PhoneFlyoutMagazine> pendingMagazines = null;
         private ObservableCollection<PhoneFlyoutService> pendingServices = null;
+
+        private PhoneFlipFlyout(bool respectVisibleBounds)
+        {
+            Magazines = new ObservableCollection<PhoneFlyoutMagazine>();
+            Services = new ObservableCollection<PhoneFlyoutService>();
+            RespectVisibleBounds = respectVisibleBounds;
+            InitializeComponent();
+            AfterLoaded += PhoneFlipFlyout_AfterLoaded;
+            Unloaded += PhoneFlipFlyout_Unloaded;
+            Expanding += PhoneFlipFlyout_Expanding;
+            Collapsing += PhoneFlipFlyout_Collapsing;
+            Collapsed += PhoneFlipFlyout_Collapsed;
+        }
 
         public void Update(Item item)
         {
@@ -293,6 +306,26 @@ namespace Fenvodex.Views
                         });
                 }
             }
+            if (DefaultMagazines.Instance.Magazines != null)
+            {
+                foreach (var defaultMagazine in DefaultMagazines.Instance.Magazines)
+                {
+                    if (IsDefaultMagazineOffered(defaultMagazine.remoteid, User.Current.ShowPicks, User.Current.ShowReadLater))
+                    {
+                        newMagazines.Add(new PhoneFlyoutMagazine
+                        {
+                            BackgroundImage = (defaultMagazine.image == null) ? null : defaultMagazine.image.DisplayUri,
+                            TextTitle = defaultMagazine.title,
+                            Target = defaultMagazine.magazineTarget,
+                            IsSelectable = true,
+                            IconGlyph = (string.Equals(defaultMagazine.magazineVisibility, "private")) ? FontUtils.GlyphForId("magazinelock", FontUtils.GlyphType.Normal) : null,
+                            RemoteID = defaultMagazine.remoteid,
+                            Category = defaultMagazine.magazineCategory,
+                            SocialID = defaultMagazine.socialId
+                        });
+                    }
+                }
+            }
             newMagazines.Add(new PhoneFlyoutMagazine
                                      {
                                          TextTitle = ClientStrings.Instance.Get("CREATE_MAGAZINE_LIGHTBOX_TITLE"),
@@ -309,6 +342,23 @@ namespace Fenvodex.Views
             {
                 pendingMagazines = newMagazines;
             }
+        }
+
+        /// <summary>
+        /// A default magazine (from default-magazines.json) is offered until the user has flipped into it once:
+        /// "default_picks" while the user state's ShowPicks is set, "default_readlater" while ShowReadLater is set.
+        /// </summary>
+        public static bool IsDefaultMagazineOffered(string remoteId, bool showPicks, bool showReadLater)
+        {
+            if (string.Equals(remoteId, "default_picks"))
+            {
+                return showPicks;
+            }
+            if (string.Equals(remoteId, "default_readlater"))
+            {
+                return showReadLater;
+            }
+            return false;
         }
 
         private void UpdateUserMagazinesInternal(ObservableCollection<PhoneFlyoutMagazine> newUserMagazines)

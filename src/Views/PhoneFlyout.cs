@@ -53,6 +53,19 @@ namespace Fenvodex.Views
 
         #endregion
 
+        private PhoneTOCFlyout(bool respectVisibleBounds)
+        {
+            this.ViewModel = new ObservableDictionary();
+            this.Pivots = new ObservableCollection<PhoneFlyoutPivot>();
+            this.RespectVisibleBounds = respectVisibleBounds;
+            this.InitializeComponent();
+            this.AfterLoaded += PhoneTOCFlyout_AfterLoaded;
+            this.Unloaded += PhoneTOCFlyout_Unloaded;
+            this.Expanding += PhoneTOCFlyout_Expanding;
+            this.Collapsing += PhoneTOCFlyout_Collapsing;
+            this.Collapsed += PhoneTOCFlyout_Collapsed;
+        }
+
         public ObservableDictionary ViewModel { get; private set; }
         public ObservableCollection<PhoneFlyoutPivot> Pivots
         {

@@ -14,6 +14,7 @@ using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Fenvodex.Models;
+using User = Fenvodex.Models.User;
 using Fenvodex.Services;
 using Fenvodex.Static;
 using Fenvodex.Strings;
@@ -61,6 +62,18 @@ namespace Fenvodex.Views
         private string activeSearchQuery;
         private JArray searchResultsResponse;
         private CancellationTokenSource activeSearchCancellation;
+
+        private PhoneSearchFlyout(bool respectVisibleBounds)
+        {
+            GridItems = new ObservableCollection<PhoneFlyoutTile>();
+            SearchResultsModels = new ObservableCollection<PhoneSearchResult>();
+            RespectVisibleBounds = respectVisibleBounds;
+            InitializeComponent();
+            AfterLoaded += PhoneSearchFlyout_AfterLoaded;
+            Unloaded += PhoneSearchFlyout_Unloaded;
+            Expanding += PhoneSearchFlyout_Expanding;
+            Collapsed += PhoneSearchFlyout_Collapsed;
+        }
 
         private void PhoneSearchFlyout_AfterLoaded(object sender, RoutedEventArgs e)
         {

@@ -2,7 +2,6 @@ using Fenvodex.Controls;
 using Fenvodex.Data;
 using Fenvodex.Device;
 using Fenvodex.Models;
-using Fenvodex.Models.UIExtensions;
 using Fenvodex.Services;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
@@ -33,6 +32,14 @@ namespace Fenvodex.Views
         private ScrollViewer _listScrollViewer;
 
         public ObservableCollection<MagazineCarouselTile> Tiles { get; set; }
+
+        public ProfilePage()
+        {
+            this.Tiles = new ObservableCollection<MagazineCarouselTile>();
+            this.InitializeComponent();
+            this.Loaded += ProfilePage_Loaded;
+            this.Unloaded += ProfilePage_Unloaded;
+        }
 
         private void ProfilePage_Loaded(object sender, RoutedEventArgs e)
         {

@@ -4,7 +4,6 @@ using Fenvodex.Models;
 using Fenvodex.Services;
 using Fenvodex.Static;
 using Fenvodex.Strings;
-using Fenvodex.Toolkit;
 using Fenvodex.Utils;
 using Fenvodex.Views.HomeFeed;
 using System;
@@ -46,6 +45,18 @@ namespace Fenvodex.Views
         private List<Topic> _selectedTopicsFromSearch;
         private bool _isInSearchLayout;
         private string _type;
+
+        public TopicPickerPage()
+        {
+            _staticTopics = new List<Topic>();
+            _selectedTopics = new ObservableDictionary();
+            _selectedTopicsFromSearch = new List<Topic>();
+            this.InitializeComponent();
+            this.Loaded += TopicPickerPage_Loaded;
+            this.Unloaded += TopicPickerPage_Unloaded;
+            this.NavigationHelper.LoadState += NavigationHelper_LoadState;
+            this.NavigationHelper.SaveState += NavigationHelper_SaveState;
+        }
 
         private void TopicPickerPage_Loaded(object sender, RoutedEventArgs e)
         {

@@ -42,6 +42,13 @@ namespace Fenvodex.Views {
         /// </summary>
         public Item Item { get; private set; }
 
+        public DetailPage()
+        {
+            this.RegisterInstanceEvents();
+            this.Loaded += DetailPage_Loaded;
+            this.Unloaded += DetailPage_Unloaded;
+        }
+
         #region Instance Event Registration
 
         void DetailPage_Loaded(object sender, RoutedEventArgs e)
@@ -177,7 +184,7 @@ namespace Fenvodex.Views {
                 case ActionButtonTypes.Share:
                     ShareButtonClick(sender, e);
                     break;
-                case ActionButtonTypes.FlagInappropriate:
+                case ActionButtonTypes.Report:
                     AppBarReportClick(sender, e);
                     break;
                 case ActionButtonTypes.ViewOnWeb:

@@ -19,12 +19,12 @@ namespace Fenvodex.Views
             this.InitializeComponent();
         }
         
-        private Common.LayoutAwarePage CurrentPage
+        private Common.BasePage CurrentPage
         {
             get
             {
                 var frame = (Frame)Window.Current.Content;
-                return (Common.LayoutAwarePage)frame.Content;
+                return (Common.BasePage)frame.Content;
             }
         }
 

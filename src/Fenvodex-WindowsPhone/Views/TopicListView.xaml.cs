@@ -43,6 +43,7 @@ namespace Fenvodex.Views
             this.Loaded += TopicListView_Loaded;
             this.Unloaded += TopicListView_Unloaded;
             TopicRows = new ObservableCollection<TopicPickerTileRow>();
+            SelectedTopics = new ObservableDictionary();
         }
 
         void TopicListView_Loaded(object sender, RoutedEventArgs e)
@@ -79,6 +80,21 @@ namespace Fenvodex.Views
         {
             this.Topics = topics;
             this.TopicRows.Clear();
+
+            // Keep our own copy of the selection in step with the given one; the page hears of every change through SelectedTopicsChanged.
+            foreach (var key in new List<string>(this.SelectedTopics.Keys))
+            {
+                if (selectedTopics == null || !selectedTopics.ContainsKey(key))
+                    this.SelectedTopics.Remove(key);
+            }
+            if (selectedTopics != null)
+            {
+                foreach (var pair in selectedTopics)
+                {
+                    if (!this.SelectedTopics.ContainsKey(pair.Key))
+                        this.SelectedTopics.Add(pair.Key, pair.Value);
+                }
+            }
 
             TopicPickerTileRow tileRow = new TopicPickerTileRow();
             int currentWidth = 0;

@@ -85,9 +85,9 @@ namespace Fenvodex.Strings
             return value;
         }
 
-        public string GetString(LocalSettingsKey key)
+        public string GetString(LocalSettingsKey key, string defaultValue = null)
         {
-            return this.Get(key) as string;
+            return this.Get(key) as string ?? defaultValue;
         }
 
         #endregion
@@ -152,6 +152,14 @@ namespace Fenvodex.Strings
         public void SetString(LocalSettingsKey key, string value)
         {
             this.Set(key, value);
+        }
+
+        public void RemoveValue(LocalSettingsKey key)
+        {
+            if (this.IsSet(key))
+            {
+                localSettings.Containers[kLocalSettingsContainerKey].Values.Remove(this.GetKeyString(key));
+            }
         }
         #endregion
         #endregion

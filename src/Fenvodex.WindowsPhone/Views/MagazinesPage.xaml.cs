@@ -19,8 +19,8 @@ using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Navigation;
 using Windows.Storage.Streams;
 using Windows.System;
-using Fenvodex.Service;
 using Fenvodex.Models;
+using User = Fenvodex.Models.User;
 using Fenvodex.Common;
 using Fenvodex.Strings;
 using Fenvodex.Device;
@@ -33,6 +33,14 @@ namespace Fenvodex.Views
         public ObservableCollection<UserMagazineTileGroup> Groups { get; private set; }
 
         private Section _section;
+
+        public MagazinesPage()
+        {
+            Groups = new ObservableCollection<UserMagazineTileGroup>();
+            this.InitializeComponent();
+            this.Loaded += MagazinesPage_Loaded;
+            this.Unloaded += MagazinesPage_Unloaded;
+        }
 
         private void MagazinesPage_Loaded(object sender, RoutedEventArgs e)
         {

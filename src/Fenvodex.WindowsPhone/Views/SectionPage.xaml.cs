@@ -6,7 +6,6 @@ using Fenvodex.Models;
 using Fenvodex.Services;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
-using Fenvodex.ViewModel;
 using Fenvodex.Views.HomeFeed;
 using Fenvodex.Views.Items;
 using Newtonsoft.Json.Linq;
@@ -38,6 +37,14 @@ namespace Fenvodex.Views
 		private const string kPageStateCoverOpen = "CoverOpen";
 
 		public Section Section { get; set; }
+
+		public SectionPage()
+		{
+			this.InitializeComponent();
+			this.RegisterInstanceEvents();
+			this.Loaded += SectionPage_Loaded;
+			this.Unloaded += SectionPage_Unloaded;
+		}
 
 		private bool FollowButtonShouldBeChecked
 		{

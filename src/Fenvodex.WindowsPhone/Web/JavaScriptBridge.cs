@@ -184,7 +184,7 @@ namespace Fenvodex.Web {
         /// </summary>
         /// <param name="responseId">The response ID if there is a responseId object.</param>
         /// <param name="value">The reason the JS initiated call failed, if the JS initiated call failed.</param>
-        public async Task ScriptNotifyFailure(string responseId, object value, bool logCall = true) {
+        public async Task ScriptNotifyFailure(string responseId, object value = null, bool logCall = true) {
             if (!string.IsNullOrEmpty(responseId)) {
                 await InvokeJavaScriptFunction(logCall, "require('devices')", "provideFailureToJSCall", responseId, value);
             }
@@ -293,7 +293,7 @@ namespace Fenvodex.Web {
                 if (ii > 0) {
                     args.Append(", ");
                 }
-                string argJson = await JsonConvert.SerializeObjectAsync(arguments[ii]);
+                string argJson = await Task.Run(() => JsonConvert.SerializeObject(arguments[ii]));
                 args.Append(argJson);
             }
             sb.Append(args);
@@ -329,7 +329,7 @@ namespace Fenvodex.Web {
             string response = string.Empty;
             try {
                 response = await InvokeJavaScriptFunction(module, function, arguments);
-                token = await JsonConvert.DeserializeObjectAsync<JToken>(response);
+                token = await Task.Run(() => JsonConvert.DeserializeObject<JToken>(response));
             } catch (Exception ex) {
                 Logger.Warn("Exception parsing response of JavaScript function {0}.{1} as JToken: {2} {3}", module, function, response, ex);
             }

@@ -16,7 +16,9 @@ namespace Fenvodex.Views
 
         public FindPeopleView()
         {
+            this.Groups = new System.Collections.ObjectModel.ObservableCollection<Fenvodex.Views.HomeFeed.FollowTileGroup>();
             this.InitializeComponent();
+            this.SuggestedFollowsGroups.Source = this.Groups;
             base.Loaded += new RoutedEventHandler(this.FindPeopleView_Loaded);
             base.Unloaded += new RoutedEventHandler(this.FindPeopleView_Unloaded);
         }

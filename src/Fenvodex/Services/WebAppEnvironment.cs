@@ -18,5 +18,28 @@ namespace Fenvodex.Services {
             BasicAuthUser = "",
             BasicAuthPassword = ""
         };
+
+        public static WebAppEnvironment Fenvodex = Production;
+
+        public static WebAppEnvironment Test = Staging;
+
+        public static WebAppEnvironment LocalTest = new WebAppEnvironment() {
+            Host = "http://localhost",
+            BasicAuthUser = "",
+            BasicAuthPassword = ""
+        };
+
+        public static WebAppEnvironment Dev = new WebAppEnvironment() {
+            Host = "https://dev.example",
+            BasicAuthUser = "",
+            BasicAuthPassword = ""
+        };
+
+        // Host, user and password typed in by hand in the internal settings.
+        public static WebAppEnvironment Other = new WebAppEnvironment() {
+            Host = "",
+            BasicAuthUser = "",
+            BasicAuthPassword = ""
+        };
     }
 }

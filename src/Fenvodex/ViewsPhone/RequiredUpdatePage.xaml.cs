@@ -15,7 +15,7 @@ using Windows.UI.Xaml.Navigation;
 
 namespace Fenvodex.Views
 {
-    public partial class RequiredUpdatePage : LayoutAwarePage
+    public partial class RequiredUpdatePage : BasePage
     {
         public RequiredUpdatePage()
         {

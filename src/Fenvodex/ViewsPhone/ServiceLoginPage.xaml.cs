@@ -34,6 +34,13 @@ namespace Fenvodex.Views
         private string _service;
         private bool _alwaysShowLoadingGrid;
 
+        public ServiceLoginPage()
+        {
+            this.InitializeComponent();
+            this.Loaded += ServiceLoginPage_Loaded;
+            this.Unloaded += ServiceLoginPage_Unloaded;
+        }
+
 
         private void ServiceLoginPage_Loaded(object sender, RoutedEventArgs e)
         {
@@ -114,7 +121,7 @@ namespace Fenvodex.Views
 
         private void ClearCookie()
         {
-            JToken jTokenLoginServiceDomains = Static.SocialServices.Instance.Get(_service, "authenticationDomainURLs", "");
+            JToken jTokenLoginServiceDomains = (JToken)Static.SocialServices.Instance.Get(_service, "authenticationDomainURLs", new JArray());
             foreach (JToken url in jTokenLoginServiceDomains)
             {
                 Uri domainUri = ConvertUtils.UriFromString(string.Format("https://{0}", url.ToString()));

@@ -34,28 +34,6 @@ namespace Fenvodex.Web
 			await InvokeJavaScriptFunction(kWebAppGlobalController, "logOutUser", animated);
 		}
 
-		public async Task<bool> GetCanNavigateBack() {
-			return string.Equals(await InvokeJavaScriptFunction(kWebAppGlobalController, "navigateBack"), "true", StringComparison.OrdinalIgnoreCase);
-		}
-
-		public async Task NavigateToRoute(string route, bool animated, bool redirect, int? preserveBackStackDepth, string appPageNavigateBackTo) {
-			if (preserveBackStackDepth.HasValue) {
-				await InvokeJavaScriptFunction(kWebAppGlobalController, "navigateToRoute", route, animated, redirect, preserveBackStackDepth.Value, appPageNavigateBackTo);
-			} else {
-				await InvokeJavaScriptFunction(kWebAppGlobalController, "navigateToRoute", route, animated, redirect, null, appPageNavigateBackTo);
-			}
-		}
-
-		internal async Task NotifyAppBarButtonClick(string id, string route) {
-
-			if (id == "flip" || id == "socialbaricon_flip") {
-				Scripting_ShowFlipFlyout(null);
-				return;	
-			}
-			
-			await InvokeJavaScriptFunction(kWebAppGlobalController, "notifyAppBarButtonClick", id, route);
-		}
-
 		public async Task NotifyAppBarButtonLikeClick(object sender, string id, string route) {
 
 			var service = User.Current.FindService(this.CurrentItem.AttributionItem.SocialService);
@@ -101,16 +79,5 @@ namespace Fenvodex.Web
 			await InvokeJavaScriptFunction(kWebAppGlobalController, "search", query);
 		}
 
-		public async Task InvokeSetDeviceProperty(string key, object val) {
-			await InvokeJavaScriptFunction(kWebAppGlobalDevices, "setValue", key, val);
-
-			if (string.Equals(key, kDeviceValueContentGuideLocale) && this.webViewPage != null && PhoneSearchFlyout.Instance != null) {
-				PhoneSearchFlyout.ResetInstance ();
-			}
-		}
-
-		public async Task InvokeToggleAppBars() {
-			await InvokeJavaScriptFunction(kWebAppGlobalController, "toggleAppBars");
-		}
 	}
 }

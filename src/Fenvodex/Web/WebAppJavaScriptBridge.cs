@@ -31,71 +31,6 @@ namespace Fenvodex.Web
             App.ResetPages();
         }
 
-        private void Scripting_ShowComments(Dictionary<string, object> args)
-        {
-            var itemId = args.ContainsKey("itemId") ? (string)args["itemId"] : null;
-            string parameter = Fenvodex.Views.DetailPage.ItemToNavigationParameter(itemId);
-            App.NavigateToPageIfNeeded(typeof(CommentsPage), parameter);
-        }
-
-        private void Scripting_ShowDialog(Dictionary<string, object> args)
-        {
-            var title = args.ContainsKey("title") ? (string)args["title"] : null;
-            var message = args.ContainsKey("message") ? (string)args["message"] : null;
-            var buttons = args.ContainsKey("buttons") ? (JsonArray)args["buttons"] : null;
-
-            var responseId = this.GetResponseId(args);
-
-            var dialog = new MessageDialog("");
-            if (!String.IsNullOrEmpty(title))
-            {
-                dialog.Title = title;
-            }
-            if (!String.IsNullOrEmpty(message))
-            {
-                dialog.Content = message;
-            }
-            int defaultConfirmIndex = -1;
-            int defaultCancelIndex = -1;
-            if (buttons == null || buttons.Count == 0)
-            {
-                dialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("ok_button"), (x) =>
-                {
-                    this.Client.EvaluateJavaScriptAsync(@"Fenvodex.respond(" + responseId + @", [{ ""button_index"":0, ""type"":""button_pressed"", ""button_id"":null}]);");
-                }));
-            }
-            else
-            {
-                for (int index = 0; index < buttons.Count; index++)
-                {
-                    var button = (JsonValue)buttons[index];
-                    var buttonDictionary = button.GetObject();
-                    dialog.Commands.Add(new UICommand(buttonDictionary[kScriptingPinToStartLabel].GetString(), (x) =>
-                    {
-                        var id = "null";
-                        if (buttonDictionary.ContainsKey("id"))
-                            id = buttonDictionary["id"].Stringify();
-
-                        this.Client.EvaluateJavaScriptAsync("Fenvodex.respond(" + responseId + ", [{ \"type\": \"button_pressed\", \"button_id\":" + id + "}]);");
-                    }));
-
-                    if (buttonDictionary.ContainsKey("default_confirm") && buttonDictionary["default_confirm"].GetBoolean())
-                        defaultConfirmIndex = index;
-                    if (buttonDictionary.ContainsKey("default_cancel") && buttonDictionary["default_cancel"].GetBoolean())
-                        defaultCancelIndex = index;
-                }
-            }
-            if (defaultConfirmIndex != -1) dialog.DefaultCommandIndex = (uint)defaultConfirmIndex;
-            if (defaultCancelIndex != -1) dialog.CancelCommandIndex = (uint)defaultCancelIndex;
-            DialogManager.Show(dialog);
-        }
-
-        private void Scripting_ShowEditProfileFlyout(Dictionary<string, object> args)
-        {
-            var editAvatar = args.ContainsKey(kScriptingShowEditProfileFlyoutEditAvatar) && args[kScriptingShowEditProfileFlyoutEditAvatar] != null ? (bool)args[kScriptingShowEditProfileFlyoutEditAvatar] : false;
-            SettingsListPage.ShowSettingDetail(typeof(Fenvodex.Views.Settings.AccountSettingsControl));
-        }
-
         async private Task Scripting_ShowPopupMenu(Dictionary<string, object> args)
         {
             var requestedButtons = args.ContainsKey("buttons") ? (JsonArray)args["buttons"] : null;
@@ -112,23 +47,6 @@ namespace Fenvodex.Web
             this.Client.EvaluateJavaScriptAsync(@"Fenvodex.respond(" + responseId + @", [{ ""button_index"":" + result.SelectedIndex + @"}]);");
         }
 
-        private void Scripting_ShowSection(Dictionary<string, object> args)
-        {
-            var sectionID = args.ContainsKey(kScriptingShowSectionId) ? (string)args[kScriptingShowSectionId] : null;
-            if (!string.IsNullOrEmpty(sectionID))
-            {
-                App.NavigateToSectionPageIfNeeded(sectionID);
-            }
-        }
-
-        /// <summary>
-        /// Handle requests to show the system share UI.
-        /// </summary>
-        private void Scripting_ShowShareFlyout(Dictionary<string, object> args)
-        {
-            SystemShare.ShowShareUI();
-        }
-
         async private Task Scripting_UnpinFromStart(Dictionary<string, object> args)
         {
             var deferral = args[DialogFolder.DefaultResponseIdName];
@@ -138,150 +56,6 @@ namespace Fenvodex.Web
 
             if (deferral != null)
                 this.Client.EvaluateJavaScriptAsync(@"Fenvodex.respond(" + deferral + @", { secondaryTileWasPinned: " + (previouslyPinned ? "true" : "false") + " });");
-        }
-
-        /// <summary>
-        /// This message simply requests to update the AppBar, and does it immediately.
-        /// </summary>
-        private void Scripting_UpdatePhoneAppBar(Dictionary<string, object> args)
-        {
-            var requestedButtons = args.ContainsKey("buttons") ? (JsonArray)args["buttons"] : null;
-            var buttons = this.Scripting_UpdatePhoneAppBar_ProcessAppBarButtons(requestedButtons);
-
-            var requestedMenuItems = args.ContainsKey(kScriptingPhoneAppBarMenuItems) ? (JsonArray)args[kScriptingPhoneAppBarMenuItems] : null;
-            var menuItems = this.Scripting_UpdatePhoneAppBar_ProcessAppBarButtons(requestedMenuItems);
-
-            if (buttons.Count > 0 || menuItems.Count > 0)
-            {
-                // Modify or create a new AppBar if needed.
-                var appBar = this.webViewPage.BottomAppBar as CommandBar;
-                if (appBar == null)
-                {
-                    // Make a whole new app bar.
-                    appBar = new CommandBar();
-                    appBar.ClosedDisplayMode = AppBarClosedDisplayMode.Minimal;
-                    appBar.Background = (Brush)Application.Current.Resources["ApplicationPageBackgroundThemeBrush"];
-                    this.webViewPage.BottomAppBar = appBar;
-                }
-
-                // AppBar Management: If we're showing a flyout, hide the app bar. We see the app bar when the flyout exits.
-                if (PhoneTOCFlyout.Instance != null && PhoneTOCFlyout.IsInstanceExpandedOnAncestor(App.ActivePage))
-                {
-                    PhoneTOCFlyout.Instance.AppBarWasVisible = true;
-                }
-                else if (PhoneSearchFlyout.Instance != null && PhoneSearchFlyout.IsInstanceExpandedOnAncestor(App.ActivePage))
-                {
-                    PhoneSearchFlyout.Instance.AppBarWasVisible = true;
-                }
-                else
-                {
-                    appBar.Visibility = Visibility.Visible;
-                }
-
-                // AppBarButtons collections have a maximum of 4 items when they are using the default button layout.
-                // XAML adds more control width as needed to support the desired item count.
-                // The app bar has a cap of 12 buttons (included the overflow menu).
-                while (buttons.Count > 4)
-                {
-                    menuItems.Insert(0, buttons.ElementAt(0));
-                    buttons.RemoveAt(0);
-                }
-
-
-                // -- setting the PrimaryCommands
-                appBar.PrimaryCommands.Clear();
-                foreach (var button in buttons)
-                {
-                    appBar.PrimaryCommands.Add(button);
-                }
-
-                // -- setting the SecondaryCommands
-                appBar.SecondaryCommands.Clear();
-                foreach (var button in menuItems)
-                {
-                    appBar.SecondaryCommands.Add(button);
-                }
-            }
-            else
-            {
-                if (this.webViewPage.BottomAppBar != null)
-                {
-                    // AppBar Management: If we're turning off the appbar, show it if we're showing a flyout.
-                    if (PhoneTOCFlyout.Instance != null && PhoneTOCFlyout.IsInstanceExpandedOnAncestor(App.ActivePage))
-                    {
-                        PhoneTOCFlyout.Instance.AppBarWasVisible = false;
-                    }
-                    else if (PhoneSearchFlyout.Instance != null && PhoneSearchFlyout.IsInstanceExpandedOnAncestor(App.ActivePage))
-                    {
-                        PhoneSearchFlyout.Instance.AppBarWasVisible = false;
-                    }
-
-                    // If we have a cached appbar, simply hide it.
-                    this.webViewPage.BottomAppBar.Visibility = Visibility.Collapsed;
-                }
-            }
-        }
-
-        private ObservableCollection<ICommandBarElement> Scripting_UpdatePhoneAppBar_ProcessAppBarButtons(JsonArray requestedButtons)
-        {
-            var appBarButtons = new ObservableCollection<ICommandBarElement>();
-            if (requestedButtons != null)
-            {
-                foreach (var item in requestedButtons)
-                {
-                    try
-                    {
-                        ICommandBarElement appBarButtonIC = null;
-                        var requestedButton = item.GetObject();
-
-                        // Handle the special-case buttons first and fall back to the AppBarButton class.
-                        var routedEventHandler = new RoutedEventHandler((s, e) => this.NotifyAppBarButtonClick(requestedButton.GetStringOrNull("id"), requestedButton.GetStringOrNull("route")));
-                        if (requestedButton.GetStringOrNull("type") == "like")
-                        {
-                            var appBarLikeButton = new AppBarToggleButton();
-                            appBarLikeButton.Label = requestedButton.GetStringOrNull(kScriptingPinToStartLabel);
-                            appBarLikeButton.Icon = FontUtils.IconForId(requestedButton.GetStringOrNull("icon"));
-                            appBarLikeButton.IsChecked = this.CurrentItem.IsLikedByUser;
-                            appBarLikeButton.Click += delegate (object s, RoutedEventArgs e) { this.AppBarLikeButtonClick(s, requestedButton.GetStringOrNull("id"), requestedButton.GetStringOrNull("route")); };
-                            appBarButtonIC = appBarLikeButton;
-                        }
-                        else
-                        {
-                            var appBarButton = new AppBarButton();
-                            appBarButton.Label = requestedButton.GetStringOrNull(kScriptingPinToStartLabel);
-                            appBarButton.Icon = FontUtils.IconForId(requestedButton.GetStringOrNull("icon"));
-                            appBarButton.Click += routedEventHandler;
-                            appBarButtonIC = appBarButton;
-                        }
-                        appBarButtons.Add(appBarButtonIC);
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.Warn("Skipping AppBarButton due to exception: {0}", ex);
-                    }
-                }
-            }
-            return appBarButtons;
-        }
-
-        private void Scripting_ShowSearchFlyout(Dictionary<string, object> args)
-        {
-            PhoneSearchFlyout.Instance.ExpandOnParent(this.webViewPage.AbsoluteCanvas);
-        }
-
-        private void Scripting_ShowTOCFlyout(Dictionary<string, object> args)
-        {
-            PhoneTOCFlyout.Instance.ExpandOnParent(this.webViewPage.AbsoluteCanvas);
-        }
-
-        private void Scripting_ShowFlipFlyout(Dictionary<string, object> args)
-        {
-            PhoneFlipFlyout.Instance.ExpandOnParent(this.webViewPage.AbsoluteCanvas);
-            PhoneFlipFlyout.Instance.Update();
-        }
-
-        async private Task Scripting_UploadBugAttachments(Dictionary<string, object> args)
-        {
         }
 
         /*
@@ -496,26 +270,6 @@ namespace Fenvodex.Web
         /// <param name="route">The web route the user's clicked button can replace or trigger</param>
         async public Task NotifyAppBarButtonClick(string id, string route)
         {
-            await this.Client.EvaluateJavaScriptAsync(@"Fenvodex.notify('appBarButtonItemClicked', { id: " + JsonConvert.SerializeObject(id ?? "") + " , route: " + JsonConvert.SerializeObject(route ?? "") + " });");
-        }
-
-        async private Task AppBarLikeButtonClick(object sender, string id, string route)
-        {
-            if (this.CurrentItem != null)
-            {
-                var button = sender as AppBarToggleButton;
-                if (this.CurrentItem.IsLikedByUser)
-                {
-                    await this.CurrentItem.UnlikeAsync();
-                }
-                else
-                {
-                    await this.CurrentItem.LikeAsync();
-                }
-                
-                if (button != null) button.IsChecked = this.CurrentItem.IsLikedByUser;
-            }
-            // Let the WebApp know about the buttons...
             await this.Client.EvaluateJavaScriptAsync(@"Fenvodex.notify('appBarButtonItemClicked', { id: " + JsonConvert.SerializeObject(id ?? "") + " , route: " + JsonConvert.SerializeObject(route ?? "") + " });");
         }
 

@@ -20,6 +20,13 @@ namespace Fenvodex.Views
 
         public bool IsInternal { get; set; }
 
+        public BugReportPage()
+        {
+            this.InitializeComponent();
+            this.Loaded += BugReportPage_Loaded;
+            this.NavigationHelper.LoadState += NavigationHelper_LoadState;
+        }
+
         private void NavigationHelper_LoadState(object sender, Common.LoadStateEventArgs e)
         {
             IsInternal = e.NavigationParameter is bool && (bool)e.NavigationParameter;

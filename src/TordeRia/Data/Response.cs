@@ -37,6 +37,14 @@ namespace Fenvodex.Data
         }
     }
 
+    public static class ResponseExtensions
+    {
+        public static bool IsSuccess(this Response response)
+        {
+            return Response.IsSuccess(response);
+        }
+    }
+
     public class UpdateFeedResponse : Response
     {
         public Item[] stream { get; set; }

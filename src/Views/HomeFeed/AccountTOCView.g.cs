@@ -44,13 +44,13 @@ namespace Fenvodex.Views.HomeFeed
             case 1:
                 {
                     global::Windows.UI.Xaml.Controls.ListViewBase element1 = (global::Windows.UI.Xaml.Controls.ListViewBase)target;
-                    global::System.Runtime.InteropServices.WindowsRuntime.WindowsRuntimeMarshal.AddEventHandler<global::Windows.UI.Xaml.Controls.ItemClickEventHandler>(new global::System.Func<global::Windows.UI.Xaml.Controls.ItemClickEventHandler, global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element1.add_ItemClick), new global::System.Action<global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element1.remove_ItemClick), (global::Windows.UI.Xaml.Controls.ItemClickEventHandler) this.AccountList_ItemClick);
+                    element1.ItemClick += this.AccountList_ItemClick;
                 }
                 break;
             case 2:
                 {
                     global::Windows.UI.Xaml.Controls.Primitives.ButtonBase element2 = (global::Windows.UI.Xaml.Controls.Primitives.ButtonBase)target;
-                    global::System.Runtime.InteropServices.WindowsRuntime.WindowsRuntimeMarshal.AddEventHandler<global::Windows.UI.Xaml.RoutedEventHandler>(new global::System.Func<global::Windows.UI.Xaml.RoutedEventHandler, global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element2.add_Click), new global::System.Action<global::System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken>(element2.remove_Click), (global::Windows.UI.Xaml.RoutedEventHandler) this.AppBarRefresh_Click);
+                    element2.Click += this.AppBarRefresh_Click;
                 }
                 break;
             }

@@ -20,6 +20,14 @@ namespace Fenvodex.Views.HomeFeed
     {
         public ObservableCollection<AccountTOCTileGroup> Groups { get; private set; }
 
+        public AccountTOCView()
+        {
+            Groups = new ObservableCollection<AccountTOCTileGroup>();
+            this.InitializeComponent();
+            this.Loaded += AccountTOCView_Loaded;
+            this.Unloaded += AccountTOCView_Unloaded;
+        }
+
         private void AccountTOCView_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateAccounts();

@@ -16,7 +16,7 @@ namespace Fenvodex.Views.HomeFeed
             {
                 return BlankTemplate;
             }
-            if (tile.Type == ContentGuideSectionTile.ItemType.Brick)
+            if (tile.Type == ContentGuideSectionTile.ItemType.WithBrick)
             {
                 return BrickItemTemplate;
             }

@@ -55,6 +55,14 @@ namespace Fenvodex.Views.HomeFeed
 
         private ScrollViewer _listScrollViewer; 
 
+        public NotificationView()
+        {
+            this.Pages = new ObservableCollection<NotificationViewPage>();
+            this.InitializeComponent();
+            this.Loaded += NotificationView_Loaded;
+            this.Unloaded += NotificationView_Unloaded;
+        }
+
         private void NotificationView_Loaded(object sender, RoutedEventArgs e)
         {
             this.UpdatePivots();
@@ -144,11 +152,11 @@ namespace Fenvodex.Views.HomeFeed
 
                 if (_notificationSectionView != null)
                 {
-                    _notificationSectionView.SetShouldShowImages((!hideAll && currentPage.Type == NotificationViewPage.PageType.NotificationList), enableLoad: true);
+                    _notificationSectionView.SetShouldShowImages((!hideAll && currentPage.Type == NotificationViewPage.PageType.NotificationList), shouldUnloadImages: true);
                 }
                 if (_shareWithYouSectionView != null)
                 {
-                    _shareWithYouSectionView.SetShouldShowImages((!hideAll && currentPage.Type == NotificationViewPage.PageType.SharedWithYou), enableLoad: true);
+                    _shareWithYouSectionView.SetShouldShowImages((!hideAll && currentPage.Type == NotificationViewPage.PageType.SharedWithYou), shouldUnloadImages: true);
                 }
             }
         }

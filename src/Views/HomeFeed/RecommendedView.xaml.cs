@@ -23,6 +23,14 @@ namespace Fenvodex.Views.HomeFeed
         private RecommendedTile.ItemType _groupType;
         private Color _titleColor;
 
+        public RecommendedView()
+        {
+            this.InitializeComponent();
+            this.Loaded += RecommendedView_Loaded;
+            this.Unloaded += RecommendedView_Unloaded;
+            this.DataContextChanged += RecommendedView_DataContextChanged;
+        }
+
         public Item Group
         {
             get

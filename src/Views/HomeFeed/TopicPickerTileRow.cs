@@ -2,7 +2,6 @@ using Fenvodex.Models;
 using System.Collections.ObjectModel;
 using Windows.Foundation;
 using Windows.UI.ViewManagement;
-using Fenvodex.Util;
 
 namespace Fenvodex.Views.HomeFeed
 {

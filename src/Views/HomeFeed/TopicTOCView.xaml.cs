@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using Fenvodex.Data;
 using Fenvodex.Models;
-using Fenvodex.Pages;
-using Fenvodex.Util;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 
@@ -13,6 +11,14 @@ namespace Fenvodex.Views.HomeFeed
     public sealed partial class TopicTOCView : Fenvodex.Controls.FenvodexImageParent
     {
         public ObservableCollection<BaseImageTile> Tiles { get; private set; }
+
+        public TopicTOCView()
+        {
+            Tiles = new ObservableCollection<BaseImageTile>();
+            this.InitializeComponent();
+            this.Loaded += TopicTOCView_Loaded;
+            this.Unloaded += TopicTOCView_Unloaded;
+        }
 
         #region Page overrides
 

@@ -1,6 +1,5 @@
 using Fenvodex.Models;
 using Fenvodex.Strings;
-using Fenvodex.Views.Groups;
 using System;
 using System.Linq;
 using Windows.UI.Xaml;
@@ -17,6 +16,13 @@ namespace Fenvodex.Views.Items
         public event EventHandler<ItemActionEventArgs> ItemCommented;
         public event EventHandler<ItemActionEventArgs> ItemFlipped;
         public event EventHandler<ItemActionEventArgs> ItemShared;
+
+        public ActionButtons()
+        {
+            this.InitializeComponent();
+            this.Loaded += ActionButtons_Loaded;
+            this.DataContextChanged += ActionButtons_DataContextChanged;
+        }
 
         #region Data model
 

@@ -18,6 +18,13 @@ namespace Fenvodex.Views.Items
 
         private bool IsLoaded = false;
 
+        public Attribution()
+        {
+            this.InitializeComponent();
+            this.Loaded += Attribution_Loaded;
+            this.DataContextChanged += Attribution_DataContextChanged;
+        }
+
         private void Attribution_Loaded(object sender, RoutedEventArgs e)
         {
             this.IsLoaded = true;

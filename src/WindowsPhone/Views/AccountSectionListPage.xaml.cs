@@ -40,6 +40,14 @@ namespace Fenvodex.Views
         private string _pageKey;
         private string _title;
 
+        public AccountSectionListPage()
+        {
+            Tiles = new ObservableCollection<AccountSectionTile>();
+            this.InitializeComponent();
+            this.Loaded += AccountSectionListPage_Loaded;
+            this.Unloaded += AccountSectionListPage_Unloaded;
+        }
+
         private void AccountSectionListPage_Loaded(object sender, RoutedEventArgs e)
         {
             User.Current.RemoveServiceSuccess += Current_RemoveServiceSuccess;
@@ -85,7 +93,7 @@ namespace Fenvodex.Views
             LoadingProgressRing.IsActive = false;
             LoadingPanel.Visibility = Visibility.Collapsed;
 
-            if (response.IsSuccess())
+            if (Response.IsSuccess(response))
             {
                 UpdateTiles(response.results);
             }

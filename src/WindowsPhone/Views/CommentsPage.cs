@@ -2,6 +2,7 @@ using Fenvodex.Data;
 using Fenvodex.Device;
 using Fenvodex.Extensions;
 using Fenvodex.Models;
+using User = Fenvodex.Models.User;
 using Fenvodex.Services;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
@@ -19,12 +20,30 @@ using Windows.UI.Popups;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
+using Image = Fenvodex.Models.Image;
 
 namespace Fenvodex.Views
 {
 	public sealed partial class CommentsPage : DetailPage
 	{
 		private bool loginErrorShown;
+
+		public CommentsPage()
+		{
+			this.Comments = new ObservableCollection<CommentaryItem>();
+			this.Likes = new ObservableCollection<CommentaryItem>();
+			this.Flips = new ObservableCollection<CommentaryItem>();
+			this.BottomAppBarButtons = new List<string>()
+			{
+				"winshare",
+			};
+			this.BottomAppBarMenus = new List<string>()
+			{
+				"flag_inappropriate",
+			};
+			this.InitializeComponent();
+			this.Loaded += CommentsPage_Loaded;
+		}
 
 		public bool IsLoading
 		{

@@ -6,8 +6,6 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;
 using Windows.UI;
 using Windows.UI.ViewManagement;
-using Fenvodex.Pages;
-using Fenvodex.Util;
 
 using Windows.Foundation;
 using Windows.UI.Popups;
@@ -131,6 +129,11 @@ namespace Fenvodex.Views {
 		/// Expanding the flyout will prevent the AppBar from ever being visible.
 		/// </summary>
 		public bool AppBarWasVisible { get; set; }
+
+		protected PhoneFlyout() {
+			this.Loaded += this.PhoneFlyout_Loaded;
+			this.Unloaded += this.PhoneFlyout_Unloaded;
+		}
 
 		private double AvailableHeight {
 			get {

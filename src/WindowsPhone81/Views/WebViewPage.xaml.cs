@@ -31,7 +31,7 @@ namespace Fenvodex.Web
 		/// <param name="args">
 		/// Arguments to open function that control the display of the web view.
 		/// </param>
-		protected override async Task Scripting_OpenUrl(Dictionary<string, object> args)
+		private async Task Scripting_OpenUrl(Dictionary<string, object> args)
 		{
 			string url = args.ContainsKey("url") ? (string)args["url"] : null;
 			string responseBaseUrl = args.ContainsKey(kScriptingOpenUrlResponseBaseUrl) ? (string)args[kScriptingOpenUrlResponseBaseUrl] : null;
@@ -156,7 +156,7 @@ namespace Fenvodex.Web
 					{
 						try
 						{
-							page.BackgroundColorLoaded = backgroundColorLoaded.ColorFromRGBString ();
+							page.BackgroundColorLoaded = ConvertUtils.ColorFromRGBString (backgroundColorLoaded);
 						}
 						catch (Exception e)
 						{
@@ -167,7 +167,7 @@ namespace Fenvodex.Web
 					{
 						try
 						{
-							page.BackgroundColorLoading = backgroundColorLoading.ColorFromRGBString ();
+							page.BackgroundColorLoading = ConvertUtils.ColorFromRGBString (backgroundColorLoading);
 						}
 						catch (Exception e)
 						{
@@ -209,7 +209,7 @@ namespace Fenvodex.Web
 						if (!responded)
 						{
 							responded = true;
-							await ScriptNotifyRespond(responseId, page.GetCurrentLocation(), includeCookies:true);
+							await ScriptNotifyRespond(responseId, page.GetCurrentLocation());
 						}
 					};
 
@@ -223,7 +223,7 @@ namespace Fenvodex.Web
 								if (!responded)
 								{
 									responded = true;
-									await ScriptNotifyRespond(responseId, e.Uri.AbsoluteUri, includeCookies:true);
+									await ScriptNotifyRespond(responseId, e.Uri.AbsoluteUri);
 									popup.IsOpen = false;
 								}
 							}
@@ -242,7 +242,7 @@ namespace Fenvodex.Web
 								if (!responded)
 								{
 									responded = true;
-									await ScriptNotifyRespond(responseId, e.Uri.AbsoluteUri, includeCookies:true);
+									await ScriptNotifyRespond(responseId, e.Uri.AbsoluteUri);
 									popup.IsOpen = false;
 								}
 							}
@@ -312,7 +312,7 @@ namespace Fenvodex.Web
 		/// <param name="args">
 		/// Required arguments specifying what asset to upload, so client server side code can configure the upload appropriately.
 		/// </param>
-		protected override async Task Scripting_PhotoCaptureUpload(Dictionary<string, object> args)
+		private async Task Scripting_PhotoCaptureUpload(Dictionary<string, object> args)
 		{
 			string currentValue = args.ContainsKey(kScriptingPhotoCaptureUploadCurrentValue) ? args[kScriptingPhotoCaptureUploadCurrentValue] as string : null;
 			double popupPositionX = args.ContainsKey(kScriptingPhotoCaptureUploadPopupPositionX) ? (double)args[kScriptingPhotoCaptureUploadPopupPositionX] : (double)webViewPage.ActualWidth / 2;

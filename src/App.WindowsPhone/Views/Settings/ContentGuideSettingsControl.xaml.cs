@@ -16,6 +16,12 @@ namespace Fenvodex.Views.Settings
     {
         public override string Title { get { return ClientStrings.Instance.Get("settings_content_guide_title"); } }
 
+        public ContentGuideSettingsControl()
+        {
+            this.InitializeComponent();
+            this.Loaded += ContentGuideSettingsControl_Loaded;
+        }
+
         private void ContentGuideSettingsControl_Loaded(object sender, RoutedEventArgs e)
         {
             this.EditionComboBox.Items.Clear();

@@ -16,6 +16,12 @@ namespace Fenvodex.Views.Settings
 
         public override string Title { get { return ClientStrings.Instance.Get("fl_account_edit_manage_webview_title"); } }
 
+        public FLAdminControl()
+        {
+            this.InitializeComponent();
+            this.Loaded += FLAdminControl_Loaded;
+        }
+
         private async void WebView_NavigationCompleted(WebView sender, WebViewNavigationCompletedEventArgs args)
         {
             await Task.Delay(1000);
@@ -46,6 +52,9 @@ namespace Fenvodex.Views.Settings
             double actualHeight;
             LoadingPanel.Height = actualHeight = this.ActualHeight - point.Y;
             rootGrid.Height = actualHeight;
+
+            // The account's management pages of the web app
+            this.WebView.Navigate(WebApp.GetAppIndexUri("/accounts"));
         }
     }
 }

@@ -13,6 +13,7 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Windows.Storage;
 using Windows.Storage.Streams;
+using Windows.System;
 using Windows.UI;
 using Windows.UI.Core;
 using Windows.UI.Input;
@@ -33,28 +34,19 @@ using Windows.Web.Http.Filters;
 using Windows.Web.Http.Headers;
 using Fenvodex.Device;
 using Fenvodex.Extensions;
-using Fenvodex.Net;
-using Fenvodex.Render;
 using Fenvodex.Services;
 using Fenvodex.Strings;
-using Fenvodex.Styles;
 using Fenvodex.Utils;
 using Fenvodex.Web;
-using Fenvodex.Ads;
 using Fenvodex.Common;
 using Newtonsoft.Json.Linq;
 using Fenvodex.Views;
-using Fenvodex.ViewModel;
-using Fenvodex.Data.Parse;
-using Fenvodex.Toast;
-using Fenvodex.Device.Sharing;
-using Fenvodex.Components;
 
 namespace Fenvodex.Views {
     /// <summary>
     /// Base Page for hosting full page web content, generally articles/content but doesn't have to be
     /// </summary>
-    public partial class WebViewPage : LayoutAwarePage {
+    public partial class WebViewPage : BasePage {
 
         // Constant variables related to when to display the WebView after contentloading and DOMcontentloaded events fire respectively.
         // See HandleWebViewLoaded. By setting them to constant values a known order of events can be achieved and tests
@@ -75,12 +67,13 @@ namespace Fenvodex.Views {
         public bool AllowBackNavigation = false;
         public bool IncludeNavigationProgressBar = false;
         public bool IncludeErrorPanel = false;
-        protected override bool IncludeNativeAppBar { get { return false; } }
+        protected virtual bool IncludeNativeAppBar { get { return false; } }
         public bool IsWebApp { get; private set; }
         public Grid RootElement { get { return this.RootGrid; } }
         public Canvas AbsoluteCanvas { get { return this._absoluteCanvas; } }
 
         private List<Uri> NavigatedToUris = new List<Uri>();
+        private List<FrameworkElement> _layoutUnawareControls = new List<FrameworkElement>();
         private JavaScriptBridge _javaScriptBridge;
         private WebAppJavaScriptBridge _webAppJavaScriptBridge;
         private bool _webViewLoaded;
@@ -89,6 +82,19 @@ namespace Fenvodex.Views {
         private Color _backgroundColorLoading;
 
         public IRandomAccessStream LastCapturedScreenshot { get; private set; }
+
+        public WebViewPage() {
+            this.InitializeComponent();
+            this.Loaded += WebViewPage_Loaded;
+            this.Unloaded += WebViewPage_Unloaded;
+            this.SizeChanged += WebViewPage_SizeChanged;
+            this.NavigationHelper.LoadState += (sender, e) => this.LoadState(e.NavigationParameter, e.PageState);
+            this.NavigationHelper.SaveState += (sender, e) => this.SaveState(e.PageState);
+            this.WebView.NavigationStarting += WebView_NavigationStarting;
+            this.WebView.ContentLoading += WebView_ContentLoading;
+            this.WebView.DOMContentLoaded += WebView_DOMContentLoaded;
+            this.WebView.NavigationCompleted += WebView_NavigationCompleted;
+        }
 
         public JavaScriptBridge JavaScriptBridge {
             get { return IsWebApp ? (JavaScriptBridge)this._webAppJavaScriptBridge : this._javaScriptBridge; }
@@ -172,7 +178,7 @@ namespace Fenvodex.Views {
         }
 
         private void MemoryManager_AppMemoryUsageIncreased(object sender, object e) {
-            if (!this.IsWebApp && MemoryManager.AppMemoryUsageLevel == MemoryManagerLevel.High) {
+            if (!this.IsWebApp && MemoryManager.AppMemoryUsageLevel == AppMemoryUsageLevel.High) {
                 Logger.Warn("App memory usage increased to High level ({0}) while non web app WebView active. Killing WebView.", MemoryManager.AppMemoryUsage);
                 this.NavigateToBlank();
                 this.OutOfMemoryPanel.Visibility = Windows.UI.Xaml.Visibility.Visible;
@@ -402,7 +408,7 @@ namespace Fenvodex.Views {
         /// Invoked when this page is about to be displayed in a Frame.
         /// Navigation event args containing the parameter value that is passed
         /// to Frame.Navigate.  This parameter is typically used to configure the page.</param>
-        protected override void LoadState(object navigationParameter, Dictionary<string, object> pageState) {
+        protected virtual void LoadState(object navigationParameter, Dictionary<string, object> pageState) {
             Logger.Debug("WebViewPage.LoadState");
 
             // If pageState is non-null, assume Suspend()/Resume() is in action
@@ -429,7 +435,7 @@ namespace Fenvodex.Views {
         /// requirements of <see cref="SuspensionManager.SessionState"/>.
         /// </summary>
         /// <param name="pageState">An empty dictionary to be populated with serializable state.</param>
-        protected override void SaveState(Dictionary<string, object> pageState) {
+        protected virtual void SaveState(Dictionary<string, object> pageState) {
             // WebView navigation recovery for resume seems generally not useful, especially 
             // given it wipes out the appbar and the state of the back stack passed in.
         }
@@ -462,7 +468,7 @@ namespace Fenvodex.Views {
             }
         }
 
-        protected async override Task<bool> GetShareContent(DataRequest request) {
+        protected async override Task<bool> GetShareContentAsync(DataRequest request) {
             var bridge = this.JavaScriptBridge as WebAppJavaScriptBridge;
             if (bridge == null) {
                 Logger.Warn("WebViewPage.GetShareContent requested while not in web app.");
@@ -607,8 +613,7 @@ namespace Fenvodex.Views {
         /// <summary>
         /// Enables/Disables the back button based on the frame navigation state, WebApp state, etc.
         /// </summary>
-        public override bool CanGoBack {
-            get {
+        protected override bool CanGoBack() {
                 if (this.IsWebApp && PhoneTOCFlyout.IsInstanceExpandedOnAncestor(this)) {
                     return true;
                 }
@@ -633,9 +638,12 @@ namespace Fenvodex.Views {
                         return true;
                     }
 
-                    return base.CanGoBack;
+                    return base.CanGoBack();
                 }
-            }
+        }
+
+        protected override void GoBack() {
+            var t = this.GoBack(this, new RoutedEventArgs());
         }
 
         public override async Task<bool> GoBack(object sender, RoutedEventArgs e) {
@@ -682,6 +690,29 @@ namespace Fenvodex.Views {
 
         public void SetBackBarTitleText(string title) {
             this.BackBarTitle.Text = title;
+        }
+
+        /// <summary>
+        /// The address the WebView shows now, or null before it navigated anywhere.
+        /// </summary>
+        public string GetCurrentLocation() {
+            return this.WebView.Source != null ? this.WebView.Source.AbsoluteUri : null;
+        }
+
+        /// <summary>
+        /// Keeps a control presented over this whole page (e.g. a full-screen WebViewPage in a popup, which is not
+        /// in the page's layout) at the page's size when the page is resized, until the control unloads.
+        /// </summary>
+        public void RegisterLayoutUnawareControl(FrameworkElement control) {
+            this._layoutUnawareControls.Add(control);
+            control.Unloaded += (sender, e) => this._layoutUnawareControls.Remove(control);
+        }
+
+        private void WebViewPage_SizeChanged(object sender, SizeChangedEventArgs e) {
+            foreach (var control in this._layoutUnawareControls) {
+                control.Width = e.NewSize.Width;
+                control.Height = e.NewSize.Height;
+            }
         }
     }
 }

@@ -6,7 +6,7 @@ using Windows.UI.Xaml.Media;
 
 namespace Fenvodex.Views.Settings
 {
-    class SettingsPaneFlyoutPage : Page
+    public class SettingsPaneFlyoutPage : Page
     {
         public ObservableCollection<SettingsOption> Settings { get; set; }
 

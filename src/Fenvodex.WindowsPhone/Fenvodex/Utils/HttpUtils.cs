@@ -338,7 +338,7 @@ namespace Fenvodex.Utils
 					// Content-Type: application/json for a JSON encoded post body
 					if (contentType != null && contentType.StartsWith("application/json"))
 					{
-						var serializedJson = await JsonConvert.SerializeObjectAsync(postBody);
+						var serializedJson = await Task.Run(() => JsonConvert.SerializeObject(postBody));
 						request.Content = new HttpStringContent(serializedJson, Windows.Storage.Streams.UnicodeEncoding.Utf8, contentType);
 						request.Content.Headers.ContentType = new HttpMediaTypeHeaderValue(contentType);
 					}
@@ -428,7 +428,7 @@ namespace Fenvodex.Utils
 		/// <param name="bodyStream"></param>
 		/// <param name="contentType"></param>
 		/// <returns></returns>
-		public static async Task<JToken> PostBodyToJSONResponse(Uri remoteUri, Stream bodyStream, string contentType, Dictionary<string, string> extraHeaders)
+		public static async Task<JToken> PostBodyToJSONResponse(Uri remoteUri, Stream bodyStream, string contentType, Dictionary<string, string> extraHeaders = null)
 		{
 			HttpWebResponse response = null;
 			HttpWebRequest request = null;

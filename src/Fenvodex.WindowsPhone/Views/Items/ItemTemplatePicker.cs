@@ -21,7 +21,7 @@ namespace Fenvodex.Views.Items
             this.RequiredCriteria = this.RequiredCriteria | criteria;
         }
 
-        public void AddWeightedTemplate(DataTemplate template, double weight)
+        public void AddWeightedTemplate(DataTemplate template, double weight = 1)
         {
             this.WeightedTemplates.Add(new Tuple<DataTemplate, double>(template, weight));
         }

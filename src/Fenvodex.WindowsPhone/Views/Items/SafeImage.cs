@@ -13,6 +13,7 @@ using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Navigation;
+using Image = Windows.UI.Xaml.Controls.Image;
 
 namespace Fenvodex.Views.Items
 {
@@ -23,6 +24,12 @@ namespace Fenvodex.Views.Items
         private int DecodePixelHeight { get; set; }
 
         private int DecodePixelWidth { get; set; }
+
+        public SafeImage()
+        {
+            this.Loaded += SafeImage_Loaded;
+            this.Unloaded += SafeImage_Unloaded;
+        }
 
         private void SafeImage_Loaded(object sender, RoutedEventArgs e)
         {

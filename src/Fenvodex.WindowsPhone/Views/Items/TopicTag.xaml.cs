@@ -1,8 +1,6 @@
 using Fenvodex.Common;
 using Fenvodex.Models;
-using Fenvodex.Service;
 using Fenvodex.Strings;
-using Fenvodex.Util;
 using Windows.ApplicationModel.Activation;
 using Windows.UI.Popups;
 using Windows.UI.Xaml;

@@ -3,6 +3,7 @@ namespace Fenvodex.Views
     using Fenvodex.Common;
     using Fenvodex.Device;
     using Fenvodex.Models;
+    using User = Fenvodex.Models.User;
     using Fenvodex.Static;
     using Fenvodex.Strings;
     using Fenvodex.Views.Settings;

@@ -24,6 +24,14 @@ namespace Fenvodex.Views.HomeFeed
 
         public Item Item { get; private set; }
 
+        public SectionCoverView()
+        {
+            this.InitializeComponent();
+            this.Loaded += CoverView_Loaded;
+            this.Opened += SectionCoverView_Opened;
+            this.Closing += SectionCoverView_Closing;
+        }
+
         #region animation
 
         private const double kAnimatePhaseOneDuration = 500;

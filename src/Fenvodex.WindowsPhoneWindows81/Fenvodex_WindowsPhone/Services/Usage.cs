@@ -134,7 +134,7 @@ namespace Fenvodex.Services
                 _queuedEvents.Clear();
 
                 var uri = GetUri();	
-                var data = await JsonConvert.SerializeObjectAsync(events);
+                var data = await Task.Run(() => JsonConvert.SerializeObject(events));
 
                 var postData = new Dictionary<string, object>();
                 postData.Add("data", data);

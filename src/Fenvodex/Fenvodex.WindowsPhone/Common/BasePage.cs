@@ -38,6 +38,13 @@ namespace Fenvodex.Common
         protected virtual bool BasePageAppBarIncludeReportBug { get; set; }
         protected virtual bool BasePageAppBarIncludeDarkMode { get; set; }
 
+        public BasePage()
+        {
+            this.NavigationHelper = new NavigationHelper(this);
+            this.NavigationHelper.GoBackCommand = new RelayCommand(() => this.GoBack(), () => this.CanGoBack());
+            this.Loaded += BasePage_Loaded;
+            this.Unloaded += BasePage_Unloaded;
+        }
 
         protected CommandBar EnsureAppBarExists()
         {
@@ -307,13 +314,13 @@ namespace Fenvodex.Common
             await Task.Yield();
         }
 
-        private void OnDataRequested(DataTransferManager sender, DataRequestedEventArgs e)
+        private async void OnDataRequested(DataTransferManager sender, DataRequestedEventArgs e)
         {
             var deferral = e.Request.GetDeferral();
 
             try
             {
-                if (!GetShareContent(e.Request))
+                if (!await GetShareContentAsync(e.Request))
                 {
                     if (DeviceInfo.IsPhone)
                     {
@@ -340,6 +347,14 @@ namespace Fenvodex.Common
             return false;
         }
 
+        /// <summary>
+        /// For pages that gather their share content asynchronously (e.g. from a web app); by default GetShareContent.
+        /// </summary>
+        protected virtual Task<bool> GetShareContentAsync(DataRequest request)
+        {
+            return Task.FromResult(GetShareContent(request));
+        }
+
         #region NavigationHelper registration
 
         protected virtual bool CanGoBack()
@@ -357,6 +372,44 @@ namespace Fenvodex.Common
             if (!_requestInProgress)
             {
                 this.NavigationHelper.GoBack();
+            }
+        }
+
+        /// <summary>
+        /// Invoked as an event handler to navigate backward in the page's Frame; true if it navigated.
+        /// </summary>
+        public virtual Task<bool> GoBack(object sender, RoutedEventArgs e)
+        {
+            if (_requestInProgress || !this.NavigationHelper.CanGoBack())
+            {
+                return Task.FromResult(false);
+            }
+            this.NavigationHelper.GoBack();
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// Invoked as an event handler to navigate backward in the page's Frame until it reaches the top of the navigation stack.
+        /// </summary>
+        public virtual void GoHome(object sender, RoutedEventArgs e)
+        {
+            if (this.Frame != null)
+            {
+                while (this.Frame.CanGoBack)
+                {
+                    this.Frame.GoBack();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Invoked as an event handler to navigate forward in the page's Frame.
+        /// </summary>
+        public virtual void GoForward(object sender, RoutedEventArgs e)
+        {
+            if (this.Frame != null && this.Frame.CanGoForward)
+            {
+                this.Frame.GoForward();
             }
         }
 

@@ -8,8 +8,6 @@ using Windows.Devices.Sms;
 using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Windows.Graphics.Display;
-using Windows.Phone.Media;
-using Windows.Phone.UI.Input;
 using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
@@ -23,6 +21,13 @@ namespace Fenvodex.Views
 	{
 		bool loaded;
 		string sharedUrl;
+
+		public FlipPage()
+		{
+			this.InitializeComponent();
+			this.Loaded += FlipPage_Loaded;
+			this.NavigationHelper.LoadState += NavigationHelper_LoadState;
+		}
 
 		protected override bool CanGoBack()
 		{

@@ -11,7 +11,9 @@ namespace Fenvodex.Views
         {
             Square,
             Wide,
-            WideShort
+            WideShort,
+            Large,
+            Small
         };
         public static readonly Color DefaultBackgroundColor = Color.FromArgb(255, 34, 34, 34);
 

@@ -16,6 +16,14 @@ namespace Fenvodex.Views.HomeFeed
     {
         public ObservableCollection<BaseImageTile> Tiles { get; private set; }
 
+        public AllTOCView()
+        {
+            Tiles = new ObservableCollection<BaseImageTile>();
+            this.InitializeComponent();
+            this.Loaded += AllTOCView_Loaded;
+            this.Unloaded += AllTOCView_Unloaded;
+        }
+
         void AllTOCView_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateTiles();

@@ -48,7 +48,7 @@ namespace Fenvodex.Data
         {
             get
             {
-                var refreshInterval = TimeSpan.FromSeconds(AppConfig.Instance.Get("FeedExpirationInterval", kDefaultRefreshInterval));
+                var refreshInterval = TimeSpan.FromSeconds((double)AppConfig.Instance.Get("FeedExpirationInterval", kDefaultRefreshInterval));
                 return refreshInterval;
             }
         }

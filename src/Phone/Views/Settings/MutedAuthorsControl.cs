@@ -1,4 +1,3 @@
-using Fenvodex.Components;
 using Fenvodex.Models;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;

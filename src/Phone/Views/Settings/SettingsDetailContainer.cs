@@ -10,7 +10,7 @@ namespace Fenvodex.Views.Settings
     {
         private ScrollViewer _containerScrollViewer;
 
-        public SettingsPaneMaster2 ContentFlyout { get; set; }
+        public SettingsPaneFlyoutPage ContentFlyout { get; set; }
 
         public SettingsDetailContainer()
         {

@@ -9,9 +9,7 @@ using Windows.Storage.Streams;
 using Windows.UI.Popups;
 using Windows.UI.StartScreen;
 using Windows.UI.Xaml;
-using Fenvodex.App.WindowsPhone;
 using Fenvodex.Extensions;
-using Fenvodex.Service;
 using Fenvodex.Utils;
 
 namespace Fenvodex.Web

@@ -37,6 +37,14 @@ namespace Fenvodex.Views.HomeFeed
         TopicTOCView _topicTOCView;
         AccountTOCView _accountTOCView;
 
+        public FollowingView()
+        {
+            Pages = new ObservableCollection<FollowingViewPage>();
+            this.InitializeComponent();
+            this.Loaded += FollowingView_Loaded;
+            this.Unloaded += FollowingView_Unloaded;
+        }
+
         private void FollowingView_Loaded(object sender, RoutedEventArgs e)
         {
             UpdatePivots();

@@ -1,3 +1,4 @@
+using System;
 using Fenvodex.Strings;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Input;

@@ -121,16 +121,6 @@ namespace Fenvodex.Web
             await InvokeJavaScriptFunction(kWebAppGlobalController, "resize");
         }
 
-        private async Task MarkWebAppReady()
-        {
-            IsWebAppReady = true;
-            if (WebAppReady != null)
-            {
-                WebAppReady(this, new EventArgs());
-            }
-            await Usage.Instance.ProcessQueuedEvents();
-        }
-
         public async Task SetDeviceValue(string key, object val)
         {
             string jString = JsonUtilities.SerializeFromObject(val);
@@ -147,51 +137,46 @@ namespace Fenvodex.Web
             await Task.FromResult(0);
         }
 
-        private async void HandShakeFailedRepair(IUICommand command)
+        async void HandShakeFailedRepair(IUICommand command)
         {
-            await ((App)App.Current).ReloadWebApp();
+            // Not a "real" repair, just a cover-up by removing the UI webview item cache.
+            await webViewPage.ClearAppCacheAndReload();
         }
 
-        public async Task Scripting_CaptureWebView(Dictionary<string, object> args)
+        private async Task Scripting_CaptureWebView(Dictionary<string, object> args)
         {
-            // Grab an image of the specified web view, stretch it to the requested size and return the Base64 data URI as JSON data
-
-            var responseId = GetResponseId(args);
+            await this.webViewPage.DismissDialogs();
+            await this.webViewPage.DismissOverlays();
+            long id = GetScriptId(args);
+            double maxLength = this.GetArgument<double>(args, kScriptingCaptureWebViewMaxLength);
+            double scaleFactor = this.GetArgument<double>(args, kScriptingCaptureWebViewScaleFactor);
+            if (maxLength <= 0)
+            {
+                maxLength = Windows.Graphics.Display.DisplayInformation.GetForCurrentView().RawPixelsPerViewPixel * 1280.0f;
+            }
+            if (scaleFactor <= 0)
+            {
+                scaleFactor = Windows.Graphics.Display.DisplayInformation.GetForCurrentView().RawPixelsPerViewPixel;
+            }
             try
             {
-                string webViewId = args.ContainsKey("id") ? args["id"] as string : null;
-                if (!string.IsNullOrEmpty(webViewId) && openWebViewPopups.ContainsKey(webViewId))
-                {
-                    var popup = openWebViewPopups[webViewId];
-                    var webViewPage = popup.Child as Views.WebViewPage;
-                    if (webViewPage != null)
-                    {
-                        double maxLength;
-                        if (args.ContainsKey(kScriptingCaptureWebViewMaxLength))
-                        {
-                            maxLength = (double)args[kScriptingCaptureWebViewMaxLength];
-                        }
-                        else
-                        {
-                            var scaleFactor = args.ContainsKey(kScriptingCaptureWebViewScaleFactor) ? (double)args[kScriptingCaptureWebViewScaleFactor] : 1.0;
-                            maxLength = Math.Max(webViewPage.ActualWidth, webViewPage.ActualHeight) * scaleFactor;
-                        }
-
-                        var stream = await webViewPage.CaptureScreenshot((uint)maxLength);
-                        if (stream != null)
-                        {
-                            var base64String = await ImageUtils.ConvertImageStreamToBase64String(stream);
-                            await ScriptNotifyRespond(responseId, base64String, true);
-                            return;
-                        }
-                    }
-                }
+                callbackNamePrefix.Validate();
+                BitmapImage scaledImage = await this.CaptureWebView(maxLength, scaleFactor);
+                await WebAppJavaScriptBridge.SetBitmap(
+                    CallJavaScript(
+                        FLJavaScriptStrings.Replace("args.imageData", FLJavaScriptStrings.callbackNamePrefix, (object)id)),
+                    scaledImage);
             }
-            catch (Exception e)
+            catch (ArgumentException ex)
             {
-                Logger.Warn("Exception caught in Scripting_CaptureWebView: {0}", e);
+                UmengAnalyticsManager.Instance.LogEvent("WebAppJavaScriptBridge+AppReady+" + callbackNamePrefix + "+Failed and exception" + ex);
+                CallJavaScript("FLAppController.onAppReady();");
             }
-            await ScriptNotifyFailure(responseId, null, true);
+            catch (Exception ex)
+            {
+                UmengAnalyticsManager.Instance.LogEvent("WebAppJavaScriptBridge+AppReady+" + callbackNamePrefix + "+Failed and exception" + ex);
+                CallJavaScript("FLAppController.onAppReady();");
+            }
         }
 
         #endregion

@@ -39,6 +39,14 @@ namespace Fenvodex.Views.HomeFeed
         public SearchResponse CurrentSearchResponse { get { return _searchResultsResponse; } }
         public ObservableCollection<SearchResultTileGroup> Groups { get; private set; }
 
+        public SearchView()
+        {
+            Groups = new ObservableCollection<SearchResultTileGroup>();
+            this.InitializeComponent();
+            this.Loaded += SearchView_Loaded;
+            this.Unloaded += SearchView_Unloaded;
+        }
+
         #region View lifecycle
 
         private void SearchView_Loaded(object sender, RoutedEventArgs e)

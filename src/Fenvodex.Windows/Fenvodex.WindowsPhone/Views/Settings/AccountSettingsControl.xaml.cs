@@ -19,6 +19,7 @@ using Newtonsoft.Json.Linq;
 using Fenvodex.Data;
 using Fenvodex.Device;
 using Fenvodex.Models;
+using User = Fenvodex.Models.User;
 using Fenvodex.Services;
 using Fenvodex.Strings;
 using Fenvodex.Utils;
@@ -36,6 +37,12 @@ namespace Fenvodex.Views.Settings
         public override string Title
         {
             get { return ClientStrings.Instance.Get("edit_profile"); }
+        }
+
+        public AccountSettingsControl()
+        {
+            this.InitializeComponent();
+            this.Loaded += AccountSettingsControl_Loaded;
         }
 
         public AccountSettingsControl(bool showSettingsAfterSave)

@@ -30,6 +30,14 @@ namespace Fenvodex.Views.HomeFeed
 
         private static bool _entranceAnimated;
 
+        public CoverStoriesCoverView()
+        {
+            this.InitializeComponent();
+            this.Loaded += CoverView_Loaded;
+            this.Opened += CoverStoriesCoverView_Opened;
+            this.Closing += CoverStoriesCoverView_Closing;
+        }
+
         private void CoverStoriesCoverView_Closing(object sender, EventArgs e)
         {
             if (Image != null && Image.SourceImage == null)

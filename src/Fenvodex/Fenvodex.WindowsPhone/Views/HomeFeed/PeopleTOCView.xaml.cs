@@ -13,6 +13,14 @@ namespace Fenvodex.Views.HomeFeed
     {
         public ObservableCollection<BaseImageTile> Tiles { get; private set; }
 
+        public PeopleTOCView()
+        {
+            Tiles = new ObservableCollection<BaseImageTile>();
+            this.InitializeComponent();
+            this.Loaded += PeopleTOCView_Loaded;
+            this.Unloaded += PeopleTOCView_Unloaded;
+        }
+
         private void PeopleTOCView_Loaded(object sender, RoutedEventArgs e)
         {
             UpdateTiles();

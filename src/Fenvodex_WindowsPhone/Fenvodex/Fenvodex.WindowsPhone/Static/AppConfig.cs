@@ -9,7 +9,6 @@ using Windows.System.UserProfile;
 using Fenvodex.Device;
 using Windows.ApplicationModel;
 using Windows.Storage;
-using Fenvodex.Binding;
 using Newtonsoft.Json.Linq;
 
 namespace Fenvodex.Static
@@ -29,9 +28,9 @@ namespace Fenvodex.Static
         public AppConfig(string jsonFileName) : base(jsonFileName) { }
         #endregion /Constructors
 
-        public object Get(string key) { return Get(key, null); }
+        public dynamic Get(string key) { return Get(key, null); }
 
-        public object Get(string key, object defaultValue)
+        public dynamic Get(string key, object defaultValue)
         {
             if (Json != null)
             {

@@ -11,7 +11,6 @@ using Windows.System.UserProfile;
 using Fenvodex.Device;
 using Windows.ApplicationModel;
 using Windows.Storage;
-using Fenvodex.Binding;
 using Newtonsoft.Json.Linq;
 
 namespace Fenvodex.Static

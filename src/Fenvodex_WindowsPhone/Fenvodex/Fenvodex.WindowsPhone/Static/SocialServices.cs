@@ -45,7 +45,7 @@ namespace Fenvodex.Static
         #endregion /Overrides
 
         #region Utilities
-        public object Get(string serviceName, string key, object defaultValue)
+        public dynamic Get(string serviceName, string key, object defaultValue)
         {
             if (servicesConfig != null && servicesConfig.ContainsKey(serviceName))
             {

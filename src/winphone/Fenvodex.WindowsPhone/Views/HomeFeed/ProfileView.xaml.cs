@@ -23,6 +23,14 @@ namespace Fenvodex.Views.HomeFeed
 
 		public ObservableCollection<UserMagazineTile> Tiles { get; private set; }
 
+		public ProfileView()
+		{
+			Tiles = new ObservableCollection<UserMagazineTile>();
+			this.InitializeComponent();
+			this.Loaded += ProfileView_Loaded;
+			this.Unloaded += ProfileView_Unloaded;
+		}
+
 		private void ProfileView_Loaded(object sender, RoutedEventArgs e)
 		{
 			UpdateProfile();
