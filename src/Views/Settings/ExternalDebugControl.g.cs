@@ -35,6 +35,12 @@ namespace Fenvodex.Views.Settings
                     element1.Click += this.ReportBug_Click;
                 }
                 break;
+            case 2:
+                {
+                    global::Windows.UI.Xaml.Controls.Primitives.ButtonBase element2 = (global::Windows.UI.Xaml.Controls.Primitives.ButtonBase)target;
+                    element2.Click += this.InternalSettings_Click;
+                }
+                break;
             }
             this._contentLoaded = true;
         }

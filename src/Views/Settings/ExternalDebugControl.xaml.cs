@@ -31,5 +31,10 @@ namespace Fenvodex.Views.Settings
         {
             await App.CaptureScreenshotAndReportBug(false);
         }
+
+        private void InternalSettings_Click(object sender, RoutedEventArgs e)
+        {
+            SettingsListPage.ShowSettingDetail(typeof(InternalSettingsControl));
+        }
     }
 }
