@@ -134,10 +134,10 @@ namespace Fenvodex.Views
             if (loadingInitial)
             {
                 // clear old data if needed
-                _pageKey = null;
                 this._profileFollowersGroup = new FollowTileGroup() { DisplayTitle = String.Format(ClientStrings.Instance.Get("follower_list_profile_format"), _profileFollowers) };
                 this.Groups.Clear();
                 this.Groups.Add(this._profileFollowersGroup);
+                _pageKey = null;
             }
 
             // Show the loading UI before starting the fetch

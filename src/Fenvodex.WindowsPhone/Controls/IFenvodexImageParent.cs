@@ -11,7 +11,5 @@ namespace Fenvodex.Controls
         event EventHandler<FenvodexImageParentStateChangedEventArgs> ShouldShowChanged;
 
         bool ShouldShowImages { get; }
-
-        void SetShouldShowImages(bool shouldShowImages, bool shouldUnloadImages = false);
     }
 }

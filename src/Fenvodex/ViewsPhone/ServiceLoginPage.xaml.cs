@@ -121,7 +121,7 @@ namespace Fenvodex.Views
 
         private void ClearCookie()
         {
-            JToken jTokenLoginServiceDomains = (JToken)Static.SocialServices.Instance.Get(_service, "authenticationDomainURLs", new JArray());
+            JToken jTokenLoginServiceDomains = Static.SocialServices.Instance.Get(_service, "authenticationDomainURLs", "");
             foreach (JToken url in jTokenLoginServiceDomains)
             {
                 Uri domainUri = ConvertUtils.UriFromString(string.Format("https://{0}", url.ToString()));

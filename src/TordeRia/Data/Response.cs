@@ -37,14 +37,6 @@ namespace Fenvodex.Data
         }
     }
 
-    public static class ResponseExtensions
-    {
-        public static bool IsSuccess(this Response response)
-        {
-            return Response.IsSuccess(response);
-        }
-    }
-
     public class UpdateFeedResponse : Response
     {
         public Item[] stream { get; set; }

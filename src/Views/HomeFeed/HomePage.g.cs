@@ -40,6 +40,7 @@ namespace Fenvodex.Views.HomeFeed
                     global::Fenvodex.Views.HomeFeed.SectionView element1 = (global::Fenvodex.Views.HomeFeed.SectionView)target;
                     element1.Loaded += this.CoverStoriesSectionView_Loaded;
                     element1.Unloaded += this.CoverStoriesSectionView_Unloaded;
+                    element1.ItemFlipped += this.CoverStoriesSectionView_ItemFlipped;
                 }
                 break;
             case 2:

@@ -1,9 +1,11 @@
 using Fenvodex.Common;
 using Fenvodex.Data;
 using Fenvodex.Models;
+using Fenvodex.Views.Items;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Windows.ApplicationModel.DataTransfer;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
@@ -160,6 +162,20 @@ namespace Fenvodex.Views.HomeFeed
         {
             Section.Get(Section.kCoverStoriesRemoteId).FeedFetcher.SectionFeedFetchCompleted -= CoverStoriesFeedFetcher_SectionFeedFetchCompleted;
             _coverStoriesSectionView = null;
+        }
+
+        private void CoverStoriesSectionView_ItemFlipped(object sender, ItemActionEventArgs e)
+        {
+            ItemHelper.FlipButtonClick(e.Item, this.AbsoluteCanvas);
+        }
+
+        protected override bool GetShareContent(DataRequest request)
+        {
+            if (_coverStoriesSectionView != null && ItemHelper.GetShareContent(_coverStoriesSectionView.LastSharedItem, request))
+            {
+                return true;
+            }
+            return base.GetShareContent(request);
         }
 
         private void CoverStoriesCoverView_Loaded(object sender, RoutedEventArgs e)

@@ -232,7 +232,7 @@ namespace Fenvodex.Views.HomeFeed
             e.Handled = true;
             if (this._groupType == RecommendedTile.ItemType.Topic)
             {
-                App.NavigateToPageIfNeeded(typeof(TopicPickerPage));
+                App.NavigateToPageIfNeeded(typeof(TopicPickerPage), TopicPickerPage.Type.FindMoreTopic);
             }
             else if (this._groupType == RecommendedTile.ItemType.Follow)
             {

@@ -12,8 +12,9 @@ using Windows.System.Profile;
 using Windows.UI.Xaml;
 
 /// <summary>
-/// Crash reporting to HockeyApp: unhandled exceptions (and errors the app logs) are saved as crash reports
-/// in the app's local folder; on the next start they are handed back to the app.
+/// The app's crash handler, in place of the HockeyApp SDK's (whose service is not rebuilt): unhandled exceptions (and
+/// errors the app logs) are saved as crash reports in the app's local folder; on the next start they are handed back
+/// to the app. Nothing is sent anywhere.
 /// </summary>
 public static class HockeyAppCrashHandler
 {

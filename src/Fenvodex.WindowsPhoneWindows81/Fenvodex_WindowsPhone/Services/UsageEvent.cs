@@ -14,7 +14,6 @@ namespace Fenvodex.Services
         public const string ActionKey = "action";
         public const string CategoryKey = "category";
         public const string DataKey = "data";
-        public const string FireImmediatelyKey = "fireImmediately";
         public const string SessionIdKey = "session_id";
         public const string PropertiesKey = "properties";
 

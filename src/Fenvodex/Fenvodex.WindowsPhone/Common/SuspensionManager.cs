@@ -37,19 +37,7 @@ namespace Fenvodex.Common
         };
 
         /// <summary>
-        /// Provides access to global session state for the current session.  This state is
-        /// serialized by <see cref="SaveAsync"/> and restored by
-        /// <see cref="RestoreAsync"/>, so values must be serializable by
-        /// <see cref="DataContractSerializer"/> and should be as compact as possible.  Strings
-        /// and other self-contained data types are strongly recommended.
-        /// </summary>
-        public static Dictionary<string, object> SessionState
-        {
-            get { return _sessionState; }
-        }
-
-        /// <summary>
-        /// Save the current <see cref="SessionState"/>.  Any <see cref="Frame"/> instances
+        /// Save the current session state.  Any <see cref="Frame"/> instances
         /// registered with <see cref="RegisterFrame"/> will also preserve their current
         /// navigation stack, which in turn gives their active <see cref="Page"/> an opportunity
         /// to save its state.
@@ -89,13 +77,13 @@ namespace Fenvodex.Common
         }
 
         /// <summary>
-        /// Restores previously saved <see cref="SessionState"/>.  Any <see cref="Frame"/> instances
+        /// Restores previously saved session state.  Any <see cref="Frame"/> instances
         /// registered with <see cref="RegisterFrame"/> will also restore their prior navigation
         /// state, which in turn gives their active <see cref="Page"/> an opportunity restore its
         /// state.
         /// </summary>
         /// <returns>An asynchronous task that reflects when session state has been read.  The
-        /// content of <see cref="SessionState"/> should not be relied upon until this task
+        /// content of the session state should not be relied upon until this task
         /// completes.</returns>
         public static async Task RestoreAsync()
         {
@@ -178,7 +166,7 @@ namespace Fenvodex.Common
 
         /// <summary>
         /// Registers a <see cref="Frame"/> instance to allow its navigation history to be saved to
-        /// and restored from <see cref="SessionState"/>.  Frames should be registered once
+        /// and restored from the session state.  Frames should be registered once
         /// immediately after creation if they will participate in session state management.  Upon
         /// registration if state has already been restored for the specified key
         /// the navigation history will immediately be restored.  Subsequent invocations of
@@ -186,7 +174,7 @@ namespace Fenvodex.Common
         /// </summary>
         /// <param name="frame">An instance whose navigation history should be managed by
         /// <see cref="SuspensionManager"/></param>
-        /// <param name="sessionStateKey">A unique key into <see cref="SessionState"/> used to
+        /// <param name="sessionStateKey">A unique key into the session state used to
         /// store navigation-related information.</param>
         public static void RegisterFrame(Frame frame, string sessionStateKey)
         {
@@ -213,13 +201,13 @@ namespace Fenvodex.Common
         /// Provides storage for session state associated with the specified <see cref="Frame"/>.
         /// Frames that have been previously registered with <see cref="RegisterFrame"/> have
         /// their session state saved and restored automatically as a part of the global
-        /// <see cref="SessionState"/>.  Frames that are not registered have transient state
+        /// the session state.  Frames that are not registered have transient state
         /// that can still be useful when restoring pages that have been discarded from the
         /// navigation cache.
         /// </summary>
         /// <param name="frame">The instance for which session state is desired.</param>
         /// <returns>A collection of state subject to the same serialization mechanism as
-        /// <see cref="SessionState"/>.</returns>
+        /// the session state.</returns>
         public static Dictionary<string, object> SessionStateForFrame(Frame frame)
         {
             var frameState = (Dictionary<string, object>)frame.GetValue(FrameSessionStateProperty);
@@ -267,10 +255,6 @@ namespace Fenvodex.Common
     /// </summary>
     public class SuspensionManagerException : Exception
     {
-        public SuspensionManagerException()
-        {
-        }
-
         public SuspensionManagerException(Exception e)
             : base("SuspensionManager failed", e)
         {
