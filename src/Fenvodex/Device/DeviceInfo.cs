@@ -8,7 +8,6 @@ using Windows.Foundation;
 using Windows.Networking.Connectivity;
 using Windows.Security.ExchangeActiveSyncProvisioning;
 using Windows.System;
-using Windows.System.Profile;
 using Windows.System.UserProfile;
 using Windows.UI.ViewManagement;
 
@@ -19,8 +18,6 @@ namespace Fenvodex.Device
     /// </summary>
     internal static class DeviceInfo
     {
-        private const string kMobileDeviceFamily = "Windows.Mobile";
-
         // Devices whose app memory limit is below this (512MB phones) are treated as low memory devices.
         private const ulong kLowMemoryAppLimit = 200 * 1024 * 1024;
 
@@ -100,9 +97,12 @@ namespace Fenvodex.Device
 
         #region Device
 
+        /// <summary>
+        /// This is the Windows Phone app.
+        /// </summary>
         public static bool IsPhone
         {
-            get { return string.Equals(AnalyticsInfo.VersionInfo.DeviceFamily, kMobileDeviceFamily); }
+            get { return true; }
         }
 
         public static string IdiomName
