@@ -85,8 +85,20 @@ namespace Fenvodex.Views.HomeFeed
                 break;
             case 7:
                 {
-                    global::Windows.UI.Xaml.Controls.Pivot element7 = (global::Windows.UI.Xaml.Controls.Pivot)target;
-                    element7.SelectionChanged += this.HomePivot_SelectionChanged;
+                    global::Windows.UI.Xaml.Controls.AppBarButton element7 = (global::Windows.UI.Xaml.Controls.AppBarButton)target;
+                    element7.Click += this.AppBarRefresh_Click;
+                }
+                break;
+            case 8:
+                {
+                    global::Windows.UI.Xaml.Controls.AppBarButton element8 = (global::Windows.UI.Xaml.Controls.AppBarButton)target;
+                    element8.Click += this.AppBarBackToTop_Click;
+                }
+                break;
+            case 9:
+                {
+                    global::Windows.UI.Xaml.Controls.Pivot element9 = (global::Windows.UI.Xaml.Controls.Pivot)target;
+                    element9.SelectionChanged += this.HomePivot_SelectionChanged;
                 }
                 break;
             }

@@ -193,6 +193,8 @@ namespace Fenvodex.Views.HomeFeed
         {
             if (e.IsNewItemFetch)
             {
+                // Take the new items before choosing the cover: SectionView then finds nothing stashed
+                if (e.StashedNewItems.Count > 0) e.Section.FeedFetcher.UseNewItems();
                 this.InitCoverStoriesCover(e.Section);
             }
         }
@@ -288,6 +290,45 @@ namespace Fenvodex.Views.HomeFeed
 
         #endregion
 
+        #region App bar
+
+        private void AppBarRefresh_Click(object sender, RoutedEventArgs e)
+        {
+            var current = this.HomePivot.SelectedItem as HomePagePivot;
+            if (current == null)
+            {
+                return;
+            }
+            if (current.Type == HomePagePivot.PageType.CoverStories)
+            {
+                if (_coverStoriesCoverView != null) _coverStoriesCoverView.Refresh();
+                if (_coverStoriesSectionView != null) _coverStoriesSectionView.Refresh(false);
+            }
+            else if (current.Type == HomePagePivot.PageType.Notifications && _notificationView != null)
+            {
+                _notificationView.Refresh();
+            }
+        }
+
+        private void AppBarBackToTop_Click(object sender, RoutedEventArgs e)
+        {
+            var current = this.HomePivot.SelectedItem as HomePagePivot;
+            if (current == null)
+            {
+                return;
+            }
+            if (current.Type == HomePagePivot.PageType.CoverStories && _coverStoriesSectionView != null)
+            {
+                _coverStoriesSectionView.ScrollToTop();
+            }
+            else if (current.Type == HomePagePivot.PageType.Notifications && _notificationView != null)
+            {
+                _notificationView.ScrollToTop();
+            }
+        }
+
+        #endregion
+
         #region Back navigation
 
         /// <summary>
@@ -305,6 +346,10 @@ namespace Fenvodex.Views.HomeFeed
 
         protected override bool CanGoBack()
         {
+            if (PhoneFlipFlyout.IsInstanceExpandedOnAncestor(this))
+            {
+                return true;
+            }
             if (PhoneTOCFlyout.IsInstanceExpandedOnAncestor(this))
             {
                 return true;
@@ -326,7 +371,11 @@ namespace Fenvodex.Views.HomeFeed
 
         protected override void GoBack()
         {
-            if (PhoneTOCFlyout.IsInstanceExpandedOnAncestor(this))
+            if (PhoneFlipFlyout.IsInstanceExpandedOnAncestor(this))
+            {
+                PhoneFlipFlyout.Instance.GoBack();
+            }
+            else if (PhoneTOCFlyout.IsInstanceExpandedOnAncestor(this))
             {
                 PhoneTOCFlyout.Instance.GoBack();
             }
