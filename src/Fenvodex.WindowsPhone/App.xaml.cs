@@ -481,6 +481,12 @@ namespace Fenvodex
             {
                 Logger.Debug("Window {0} made visible", Window.Current.GetHashCode());
                 await HandleAppReactivated();
+
+                // Offered from this path only: Window_Activated fires too when the app comes back
+                if (AppConfig.Instance.Json != null)
+                {
+                    await Device.RatingPrompt.TryToShow();
+                }
             }
             else
             {
@@ -526,15 +532,10 @@ namespace Fenvodex
                 await AppConfig.Instance.Load();
             }
 
-            // Once the app config is read (RatingPrompt.Init runs after it), offer the rating prompt and the beta update
-            if (AppConfig.Instance.Json != null)
+            // Once the app config is read (RatingPrompt.Init runs after it), offer the beta update
+            if (AppConfig.Instance.Json != null && DateTime.UtcNow - Device.Updater.LastCheckTime > kBetaUpdatePromptInterval)
             {
-                await Device.RatingPrompt.TryToShow();
-
-                if (DateTime.UtcNow - Device.Updater.LastCheckTime > kBetaUpdatePromptInterval)
-                {
-                    await Device.Updater.CheckForBetaUpdate();
-                }
+                await Device.Updater.CheckForBetaUpdate();
             }
         }
 

@@ -44,7 +44,7 @@ namespace Fenvodex.Views
         private bool _isLoading;
         private string _amlMarkup;
         private string _tmlMarkup;
-        private string _startPage;
+        private string _startPage = "0";
 
         private Stopwatch _amlStopwatch;
         private Stopwatch _eapStopwatch;

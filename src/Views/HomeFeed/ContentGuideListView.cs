@@ -1,10 +1,12 @@
 using System;
 using System.Collections.ObjectModel;
 using Fenvodex.Controls;
+using Fenvodex.Device;
+using Fenvodex.Models;
 using Fenvodex.Strings;
-using Fenvodex.Utils;
 using Fenvodex.Views.Settings;
 using Windows.UI;
+using Windows.UI.Popups;
 using Windows.UI.Text;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
@@ -180,7 +182,7 @@ namespace Fenvodex.Views.HomeFeed
         }
 
         /// <summary>
-        /// A row with the section's image, title and description, and a check mark when it is followed.
+        /// A row with the section's image, title and description, and a check box that follows it.
         /// </summary>
         private static FrameworkElement CreateFollowTile(ContentGuideSectionTile tile)
         {
@@ -206,16 +208,32 @@ namespace Fenvodex.Views.HomeFeed
             Grid.SetColumn(texts, 1);
             grid.Children.Add(texts);
 
-            if (tile.IsFollowing)
-            {
-                var check = FontUtils.IconForId("checkmark");
-                check.FontSize = 20;
-                check.VerticalAlignment = VerticalAlignment.Center;
-                Grid.SetColumn(check, 2);
-                grid.Children.Add(check);
-            }
+            var followCheckBox = new CheckBox { Tag = tile, IsChecked = tile.IsFollowing, VerticalAlignment = VerticalAlignment.Center };
+            followCheckBox.Click += FollowCheckBox_Click;
+            // The check box's tap does not also open the section
+            followCheckBox.Tapped += (sender, e) => e.Handled = true;
+            Grid.SetColumn(followCheckBox, 2);
+            grid.Children.Add(followCheckBox);
 
             return grid;
+        }
+
+        private static void FollowCheckBox_Click(object sender, RoutedEventArgs e)
+        {
+            var checkBox = (CheckBox)sender;
+            var tile = (ContentGuideSectionTile)checkBox.Tag;
+            if (checkBox.IsChecked == true)
+            {
+                User.Current.Subscribe(new Subscription(tile));
+            }
+            else
+            {
+                var dialog = new MessageDialog(string.Format(ClientStrings.Instance.Get("remove_subscription_alert_message"), tile.DisplayTitle),
+                    ClientStrings.Instance.Get("remove_subscription_alert_title"));
+                dialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("cancel_button"), command => checkBox.IsChecked = true));
+                dialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("unfollow_button"), command => User.Current.Unsubscribe(tile.RemoteID)));
+                DialogManager.Show(dialog);
+            }
         }
 
         #endregion

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -715,6 +716,33 @@ namespace Fenvodex.Web
 
         async private Task Scripting_UploadBugAttachments(Dictionary<string, object> args)
         {
+            var url = args.ContainsKey(kScriptingUploadBugAttachmentsUrl) ? args[kScriptingUploadBugAttachmentsUrl] as string : null;
+            var attachments = args.ContainsKey(kScriptingUploadBugAttachmentsAttachments) ? args[kScriptingUploadBugAttachmentsAttachments] as JsonObject : null;
+            bool success = false;
+
+            if (!string.IsNullOrEmpty(url))
+            {
+                // The web app's attachments (file name: content), then the logs and the screenshot as Jira.UploadAttachments gathers them
+                var namedStreams = new Dictionary<string, Stream>();
+                if (attachments != null)
+                {
+                    foreach (var attachment in attachments)
+                    {
+                        var content = attachment.Value.ValueType == JsonValueType.String ? attachment.Value.GetString() : attachment.Value.Stringify();
+                        namedStreams[attachment.Key] = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(content));
+                    }
+                }
+
+                var logFiles = (await Logger.GetAllLogFiles()).Take(3);
+                if (App.LastPageScreenshot != null)
+                {
+                    namedStreams["screenshot.png"] = App.LastPageScreenshot.AsStreamForRead();
+                }
+
+                success = await HttpUtils.PostMultiPartAttachments(new Uri(url), logFiles, namedStreams, null);
+            }
+
+            await ScriptNotifyRespond(GetResponseId(args), success);
         }
 
         async private Task AppBarLikeButtonClick(object sender, string id, string route)
