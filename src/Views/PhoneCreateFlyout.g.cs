@@ -7,8 +7,6 @@ namespace Fenvodex.Views
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.Grid rootGrid;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Media.SolidColorBrush rootGridBackgroundBrush;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.TextBlock HeaderText;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.TextBox TitleBox;
@@ -39,7 +37,6 @@ namespace Fenvodex.Views
             global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/PhoneCreateFlyout.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
  
             rootGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("rootGrid");
-            rootGridBackgroundBrush = (global::Windows.UI.Xaml.Media.SolidColorBrush)this.FindName("rootGridBackgroundBrush");
             HeaderText = (global::Windows.UI.Xaml.Controls.TextBlock)this.FindName("HeaderText");
             TitleBox = (global::Windows.UI.Xaml.Controls.TextBox)this.FindName("TitleBox");
             DescriptionBox = (global::Windows.UI.Xaml.Controls.TextBox)this.FindName("DescriptionBox");

@@ -5,17 +5,9 @@ namespace Fenvodex.Views
     partial class SignInPage : global::Fenvodex.Common.BasePage, global::Windows.UI.Xaml.Markup.IComponentConnector
     {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.AppBarButton SignInButton;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.Grid RootGrid;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.TextBox UserNameTextBox;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.PasswordBox PasswordTextBox;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.HyperlinkButton ForgotPasswordButton;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.HyperlinkButton WeiboSignInButton;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.ProgressRing LoadingProgressRing;
 
@@ -32,12 +24,8 @@ namespace Fenvodex.Views
             _contentLoaded = true;
             global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/SignInPage.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
  
-            SignInButton = (global::Windows.UI.Xaml.Controls.AppBarButton)this.FindName("SignInButton");
-            RootGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("RootGrid");
             UserNameTextBox = (global::Windows.UI.Xaml.Controls.TextBox)this.FindName("UserNameTextBox");
             PasswordTextBox = (global::Windows.UI.Xaml.Controls.PasswordBox)this.FindName("PasswordTextBox");
-            ForgotPasswordButton = (global::Windows.UI.Xaml.Controls.HyperlinkButton)this.FindName("ForgotPasswordButton");
-            WeiboSignInButton = (global::Windows.UI.Xaml.Controls.HyperlinkButton)this.FindName("WeiboSignInButton");
             LoadingProgressRing = (global::Windows.UI.Xaml.Controls.ProgressRing)this.FindName("LoadingProgressRing");
         }
 

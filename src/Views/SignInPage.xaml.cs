@@ -7,7 +7,6 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Navigation;
 using Fenvodex.Common;
-using Fenvodex.Data;
 using Fenvodex.Device;
 using Fenvodex.Models;
 using Fenvodex.Services;
@@ -78,8 +77,7 @@ namespace Fenvodex.Views
         }
 
         /// <summary>
-        /// Show why a login or account creation failed; when the response says the email address still needs
-        /// confirming, offer to send the confirmation email again.
+        /// Show why a login or account creation failed.
         /// </summary>
         internal static void ShowFailure(UserFailureEventArgs e, string title)
         {
@@ -98,25 +96,8 @@ namespace Fenvodex.Views
             }
 
             var messageDialog = new MessageDialog(errorMessage, title);
-            if (NeedsEmailConfirmation(e.ErrorCode))
-            {
-                messageDialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("resend_email_confirmation_button"), async (command) =>
-                {
-                    var response = await Flap.ResendEmailConfirmation();
-                    if (!Response.IsSuccess(response))
-                    {
-                        ShowFailure(new UserFailureEventArgs { ErrorMessage = response != null && response["errormessage"] != null ? response["errormessage"].ToString() : null }, title);
-                    }
-                }));
-            }
             messageDialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("ok_button")));
             DialogManager.Show(messageDialog);
-        }
-
-        // flap's error code for an account whose email address is not confirmed yet
-        internal static bool NeedsEmailConfirmation(string errorCode)
-        {
-            return string.Equals(errorCode, Response.kFLNeedToConfirmEmail.ToString());
         }
 
         private void SetLoadingState(bool isLoading)

@@ -5,10 +5,6 @@ namespace Fenvodex.Views
     partial class SignUpPage : global::Fenvodex.Common.BasePage, global::Windows.UI.Xaml.Markup.IComponentConnector
     {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.AppBarButton SignUpButton;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
-        private global::Windows.UI.Xaml.Controls.Grid RootGrid;
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.TextBox FullNameTextBox;
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks"," 4.0.0.0")]
         private global::Windows.UI.Xaml.Controls.TextBox EmailTextBox;
@@ -34,8 +30,6 @@ namespace Fenvodex.Views
             _contentLoaded = true;
             global::Windows.UI.Xaml.Application.LoadComponent(this, new global::System.Uri("ms-appx:///Views/SignUpPage.xaml"), global::Windows.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
  
-            SignUpButton = (global::Windows.UI.Xaml.Controls.AppBarButton)this.FindName("SignUpButton");
-            RootGrid = (global::Windows.UI.Xaml.Controls.Grid)this.FindName("RootGrid");
             FullNameTextBox = (global::Windows.UI.Xaml.Controls.TextBox)this.FindName("FullNameTextBox");
             EmailTextBox = (global::Windows.UI.Xaml.Controls.TextBox)this.FindName("EmailTextBox");
             PasswordTextBox = (global::Windows.UI.Xaml.Controls.PasswordBox)this.FindName("PasswordTextBox");

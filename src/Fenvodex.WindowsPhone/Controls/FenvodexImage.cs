@@ -1,9 +1,7 @@
 namespace Fenvodex.Controls
 {
     using System;
-    using Fenvodex.Services;
     using Fenvodex.Utils;
-    using Windows.Graphics.Display;
     using Windows.Storage;
     using Windows.Storage.Streams;
     using Windows.UI.Xaml;
@@ -14,21 +12,13 @@ namespace Fenvodex.Controls
 
     /// <summary>
     /// Shows an image loaded from a file (<see cref="SourceFile"/>), a Fenvodex image model
-    /// (<see cref="SourceImage"/>, at its <see cref="SourcePreferredSize"/>) or a uri (<see cref="SourceUri"/>),
-    /// in that order of precedence. It can be drawn as a circle (<see cref="IsRounded"/>), and can ask the CDN
-    /// for a copy resized (<see cref="ShouldResize"/>) and cropped (<see cref="ShouldCrop"/>) to its own size.
+    /// (<see cref="SourceImage"/>, at its large size) or a uri (<see cref="SourceUri"/>),
+    /// in that order of precedence. It can be drawn as a circle (<see cref="IsRounded"/>).
     /// Inside an <see cref="IFenvodexImageParent"/> it loads only while the parent shows images, and drops
     /// its image when the parent asks to unload them.
     /// </summary>
     public class FenvodexImage : UserControl
     {
-        public enum PreferredSize
-        {
-            Small,
-            Normal,
-            Large
-        }
-
         public event EventHandler ImageOpened;
         public event EventHandler ImageFailed;
 
@@ -61,42 +51,6 @@ namespace Fenvodex.Controls
             set { SetValue(SourceFileProperty, value); }
         }
 
-        public static readonly DependencyProperty SourcePreferredSizeProperty = DependencyProperty.Register(
-            "SourcePreferredSize", typeof(PreferredSize), typeof(FenvodexImage), new PropertyMetadata(PreferredSize.Large, OnSourceChanged));
-
-        public PreferredSize SourcePreferredSize
-        {
-            get { return (PreferredSize)GetValue(SourcePreferredSizeProperty); }
-            set { SetValue(SourcePreferredSizeProperty, value); }
-        }
-
-        public static readonly DependencyProperty ShouldResizeProperty = DependencyProperty.Register(
-            "ShouldResize", typeof(bool), typeof(FenvodexImage), new PropertyMetadata(false, OnSourceChanged));
-
-        public bool ShouldResize
-        {
-            get { return (bool)GetValue(ShouldResizeProperty); }
-            set { SetValue(ShouldResizeProperty, value); }
-        }
-
-        public static readonly DependencyProperty ShouldCropProperty = DependencyProperty.Register(
-            "ShouldCrop", typeof(bool), typeof(FenvodexImage), new PropertyMetadata(false, OnSourceChanged));
-
-        public bool ShouldCrop
-        {
-            get { return (bool)GetValue(ShouldCropProperty); }
-            set { SetValue(ShouldCropProperty, value); }
-        }
-
-        public static readonly DependencyProperty FormatPNGProperty = DependencyProperty.Register(
-            "FormatPNG", typeof(bool), typeof(FenvodexImage), new PropertyMetadata(false, OnSourceChanged));
-
-        public bool FormatPNG
-        {
-            get { return (bool)GetValue(FormatPNGProperty); }
-            set { SetValue(FormatPNGProperty, value); }
-        }
-
         public static readonly DependencyProperty IsRoundedProperty = DependencyProperty.Register(
             "IsRounded", typeof(bool), typeof(FenvodexImage), new PropertyMetadata(false, OnAppearanceChanged));
 
@@ -113,15 +67,6 @@ namespace Fenvodex.Controls
         {
             get { return (Stretch)GetValue(StretchProperty); }
             set { SetValue(StretchProperty, value); }
-        }
-
-        public static readonly DependencyProperty BackgroundBrushProperty = DependencyProperty.Register(
-            "BackgroundBrush", typeof(Brush), typeof(FenvodexImage), new PropertyMetadata(null, OnAppearanceChanged));
-
-        public Brush BackgroundBrush
-        {
-            get { return (Brush)GetValue(BackgroundBrushProperty); }
-            set { SetValue(BackgroundBrushProperty, value); }
         }
 
         private static void OnSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -151,7 +96,6 @@ namespace Fenvodex.Controls
 
             this.Loaded += FenvodexImage_Loaded;
             this.Unloaded += FenvodexImage_Unloaded;
-            this.SizeChanged += FenvodexImage_SizeChanged;
         }
 
         private void FenvodexImage_Loaded(object sender, RoutedEventArgs e)
@@ -178,15 +122,6 @@ namespace Fenvodex.Controls
             {
                 _parent.ShouldShowChanged -= Parent_ShouldShowChanged;
                 _parent = null;
-            }
-        }
-
-        private void FenvodexImage_SizeChanged(object sender, SizeChangedEventArgs e)
-        {
-            // A resized image is requested at the control's size, which is known only once it is laid out.
-            if (_needsLoad && this.ShouldResize && e.PreviousSize.Width == 0 && e.PreviousSize.Height == 0)
-            {
-                this.LoadImage();
             }
         }
 
@@ -227,19 +162,7 @@ namespace Fenvodex.Controls
         private Uri GetImageUri()
         {
             var image = this.SourceImage;
-            if (image != null)
-            {
-                switch (this.SourcePreferredSize)
-                {
-                    case PreferredSize.Small:
-                        return image.SmallDisplayUri ?? image.DisplayUri;
-                    case PreferredSize.Normal:
-                        return image.DisplayUri;
-                    default:
-                        return image.LargeDisplayUriWithFallback;
-                }
-            }
-            return this.SourceUri;
+            return image != null ? image.LargeDisplayUriWithFallback : this.SourceUri;
         }
 
         private async void LoadImage()
@@ -284,18 +207,6 @@ namespace Fenvodex.Controls
             {
                 this.SetBitmap(null);
                 return;
-            }
-
-            if (this.ShouldResize)
-            {
-                if (this.ActualWidth <= 0 || this.ActualHeight <= 0)
-                {
-                    // SizeChanged loads it once we have a size.
-                    _needsLoad = true;
-                    return;
-                }
-                double scale = DisplayInformation.GetForCurrentView().RawPixelsPerViewPixel;
-                uri = Cdn.GenerateImageUri(uri, this.SourceImage, this.ActualWidth * scale, this.ActualHeight * scale, this.FormatPNG, this.ShouldCrop);
             }
 
             this.SetBitmap(new BitmapImage()).UriSource = uri;
@@ -352,8 +263,7 @@ namespace Fenvodex.Controls
         private ImageBrush _imageBrush;
 
         /// <summary>
-        /// A plain image over the background brush, or, when rounded, a circle filled with the image
-        /// over a circle of the background brush.
+        /// A plain image, or, when rounded, a circle filled with the image.
         /// </summary>
         private void BuildVisualTree()
         {
@@ -363,14 +273,11 @@ namespace Fenvodex.Controls
 
             if (this.IsRounded)
             {
-                _root.Background = null;
-                _root.Children.Add(new Ellipse { Fill = this.BackgroundBrush });
                 _imageBrush = new ImageBrush { Stretch = this.Stretch };
                 _root.Children.Add(new Ellipse { Fill = _imageBrush });
             }
             else
             {
-                _root.Background = this.BackgroundBrush;
                 _image = new Windows.UI.Xaml.Controls.Image { Stretch = this.Stretch };
                 _root.Children.Add(_image);
             }

@@ -8,8 +8,8 @@ using Fenvodex.Utils;
 namespace Fenvodex.Data
 {
     /// <summary>
-    /// Reports items and sections as inappropriate to Flap, and remembers what the user reported
-    /// (across app runs) so that reported items are no longer shown.
+    /// Reports items and sections as inappropriate to Flap, and remembers the items the user reported
+    /// (across app runs) so that they are no longer shown.
     /// </summary>
     public class InappropriateContentReporter
     {
@@ -76,7 +76,6 @@ namespace Fenvodex.Data
                 Logger.Warn("Failed reporting section {0} as inappropriate", section.remoteid);
             }
 
-            Remember(_reported.Sections, section.remoteid);
             OnContentReported(new InappropriateContentReportedEventArgs { IsServerRequestSuccessful = success, Section = section });
         }
 
@@ -116,23 +115,20 @@ namespace Fenvodex.Data
             if (saved != null)
             {
                 saved.Items.UnionWith(_reported.Items);
-                saved.Sections.UnionWith(_reported.Sections);
                 _reported = saved;
             }
         }
 
         /// <summary>
-        /// The ids of the reported items and sections, as saved to disk.
+        /// The ids of the reported items, as saved to disk.
         /// </summary>
         private class ReportedContent
         {
             public HashSet<string> Items { get; set; }
-            public HashSet<string> Sections { get; set; }
 
             public ReportedContent()
             {
                 Items = new HashSet<string>();
-                Sections = new HashSet<string>();
             }
         }
     }

@@ -30,8 +30,6 @@ namespace Fenvodex.Views.HomeFeed
 
         private const double kTileMargin = 3;
 
-        public event EventHandler<ContentGuideListViewTileClickedEventArgs> TileClicked;
-
         public static readonly DependencyProperty ShowContentGuideSettingsProperty = DependencyProperty.Register(
             "ShowContentGuideSettings", typeof(bool), typeof(ContentGuideListView), new PropertyMetadata(false, OnShowContentGuideSettingsChanged));
 
@@ -240,11 +238,6 @@ namespace Fenvodex.Views.HomeFeed
 
         private void OnTileClicked(ContentGuideSectionTile tile)
         {
-            if (this.TileClicked != null)
-            {
-                this.TileClicked(this, new ContentGuideListViewTileClickedEventArgs(tile));
-            }
-
             if (string.Equals(tile.RemoteID, kContentGuideFullGroupIdentifier))
             {
                 App.NavigateToPageIfNeeded(typeof(ContentGuidePage));

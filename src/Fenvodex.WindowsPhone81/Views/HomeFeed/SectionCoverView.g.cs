@@ -51,18 +51,6 @@ namespace Fenvodex.Views.HomeFeed
                     element1.ImageFailed += this.Image_ImageFailed;
                 }
                 break;
-            case 2:
-                {
-                    global::Windows.UI.Xaml.UIElement element2 = (global::Windows.UI.Xaml.UIElement)target;
-                    element2.PointerReleased += this.Hamburger_PointerReleased;
-                }
-                break;
-            case 3:
-                {
-                    global::Windows.UI.Xaml.UIElement element3 = (global::Windows.UI.Xaml.UIElement)target;
-                    element3.PointerReleased += this.Search_PointerReleased;
-                }
-                break;
             }
             this._contentLoaded = true;
         }
