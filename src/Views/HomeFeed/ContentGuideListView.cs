@@ -1,4 +1,3 @@
-using System;
 using System.Collections.ObjectModel;
 using Fenvodex.Controls;
 using Fenvodex.Device;
