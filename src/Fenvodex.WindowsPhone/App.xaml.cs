@@ -261,6 +261,9 @@ namespace Fenvodex
         }
         private static void ShowWebAppDisableMessage()
         {
+            var messageDialog = new MessageDialog(ClientStrings.Instance.Get("web_app_disabled_message"), ClientStrings.Instance.Get("web_app_disabled_title"));
+            messageDialog.Commands.Add(new UICommand(ClientStrings.Instance.Get("ok_button"), OnWebAppDisableMessageOk));
+            DialogManager.Show(messageDialog, false);
         }
 
         private static void OnWebAppDisableMessageOk(IUICommand command)
