@@ -311,6 +311,10 @@ namespace Fenvodex.Views {
                 this._webViewLoadStopwatch = null;
             }
 
+            if (this.IncludeNavigationProgressBar) {
+                this.NavigationProgressBar.Visibility = Visibility.Collapsed;
+            }
+
             if (e.IsSuccess) {
                 var showDelay = this.IsWebApp ? kWebAppShowDelayNavComplete : kWebViewShowDelayNavComplete;
                 if (showDelay < Int32.MaxValue)
@@ -359,6 +363,7 @@ namespace Fenvodex.Views {
             Logger.Debug("WebViewPage.Navigate: {0}", uri);
 
             this.WebView.Opacity = 0;
+            this._webViewLoaded = false;
 
             if (WebViewPrefetcher.IsPrefetchedLocalUri(uri)) {
                 NavigateToPrefetchedUri(uri);
@@ -596,7 +601,7 @@ namespace Fenvodex.Views {
         private async void OpenInIEButton_Clicked(object sender, Windows.UI.Xaml.RoutedEventArgs e) {
             for (int i = this.NavigatedToUris.Count - 1; i >= 0; i--) {
                 // the uri might be the blank page, don't launch it!
-                if (!String.Equals(this.NavigatedToUris[i].AbsoluteUri, "ms-appx-web:///Assets/BlankPage.html")) {
+                if (this.NavigatedToUris[i] != null && !String.Equals(this.NavigatedToUris[i].AbsoluteUri, "ms-appx-web:///Assets/BlankPage.html")) {
                     await Windows.System.Launcher.LaunchUriAsync(this.NavigatedToUris[i]);
                     break;
                 }
