@@ -159,7 +159,12 @@ namespace Fenvodex.Controls
         void Scroller_PointerEnd(object sender, PointerRoutedEventArgs e)
         {
 
+            _userInitiatedScroll = false;
             PointerPoint finish = e.GetCurrentPoint(_scroller);
+            if (this._itemScrollOffsets.Count == 0)
+            {
+                return;
+            }
 
             double delta = finish.Position.X - _scrollStart.Position.X;
             int step = Math.Min(delta < -25 ? 1 : delta > 25 ? -1 : 0, Items.Count - 1);
