@@ -148,10 +148,14 @@ namespace Fenvodex.Controls
             {
                 var paragraphs = HtmlParser.GetChildren(Content, Width, Height, false);
 
+                var panel = new StackPanel();
+
                 foreach (UIElement uiElement in paragraphs)
                 {
-                    _contentControl.Content = uiElement;
+                    panel.Children.Add(uiElement);
                 }
+
+                _contentControl.Content = panel;
             }
         }
     }
