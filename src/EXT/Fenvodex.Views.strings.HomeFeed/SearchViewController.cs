@@ -85,7 +85,9 @@ namespace Fenvodex.Views.HomeFeed
                 {
                     if (item != null)
                     {
-                        element.SetValue(VariableSizedWrapGrid.ColumnSpanProperty, this.DesiredWidth(baseTile.DisplayTitle) + 26);
+                        var panel = (VariableSizedWrapGrid)this.ItemsPanelRoot;
+                        int columnSpan = (int)Math.Ceiling((this.DesiredWidth(baseTile.DisplayTitle) + 26) / panel.ItemWidth);
+                        element.SetValue(VariableSizedWrapGrid.ColumnSpanProperty, columnSpan);
                         element.SetValue(VariableSizedWrapGrid.RowSpanProperty, 1);
                     }
                 }
