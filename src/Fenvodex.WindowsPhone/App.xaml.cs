@@ -680,7 +680,9 @@ namespace Fenvodex
             var tasks = new List<System.Threading.Tasks.Task>();
 
             lastOfflineNetworkState = DeviceInfo.IsNetworkOnline;
+            AppConfig.Instance.Done -= AppConfig_Done;
             AppConfig.Instance.Done += AppConfig_Done;
+            AppConfig.Instance.Failed -= AppConfig_Failed;
             AppConfig.Instance.Failed += AppConfig_Failed;
             tasks.Add(AppConfig.Instance.Load());
             tasks.Add(Usage.Instance.Restore());
