@@ -116,6 +116,7 @@ namespace Fenvodex.Device
 
             var package = new Windows.ApplicationModel.DataTransfer.DataPackage();
             package.SetText(powershellFile.Path.Replace(System.IO.Path.GetFileName(powershellFile.Path), string.Empty));
+            Clipboard.SetContent(package);
 
             var dialog = new MessageDialog("The new beta is downloaded and unzipped, but unfortunately you have to manually run the PowerShell script. The path to the script directory is copied to your clipboard.\n\n1a) If you have a keyboard, press Windows-R to open the run dialog then Ctrl-V to paste the path to the update script.\n1b) If you don't have a keyboard, open the File Explorer app then paste the path into the address bar.\n\n2) Right click the Add-AppDevPackage.ps1 file and choose \"Run with Powershell\".", "You're almost done updating!");
             dialog.Commands.Add(new UICommand(DynamicStrings.Instance.Get("Hint-okButton")));
