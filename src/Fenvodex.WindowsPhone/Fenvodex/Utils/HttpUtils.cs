@@ -121,7 +121,7 @@ namespace Fenvodex.Utils
 			var webServerPassword = LocalSettings.Instance.GetString(LocalSettingsKey.WebServerPassword);
 
 			// If the requested URI matches the development host we specified in Settings, then we include the username and password
-			if (remoteUri.AbsoluteUri.StartsWith(webServerHost) && !string.IsNullOrEmpty(webServerUser) && !string.IsNullOrEmpty(webServerPassword))
+			if (!string.IsNullOrEmpty(webServerHost) && remoteUri.AbsoluteUri.StartsWith(webServerHost) && !string.IsNullOrEmpty(webServerUser) && !string.IsNullOrEmpty(webServerPassword))
 			{
 				var pair = Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}:{1}", webServerUser, webServerPassword)));
 				client.DefaultRequestHeaders.Authorization = new Windows.Web.Http.Headers.HttpCredentialsHeaderValue("Basic", pair);
@@ -410,7 +410,7 @@ namespace Fenvodex.Utils
 					WwwFormUrlDecoder decoder = new WwwFormUrlDecoder(query);
 					foreach (var param in decoder)
 					{
-						dict.Add(param.Name, param.Value);
+						dict[param.Name] = param.Value;
 					}
 				}
 			}
@@ -523,6 +523,7 @@ namespace Fenvodex.Utils
 		{
 			HttpWebResponse response = null;
 			HttpWebRequest request = null;
+			var openedStreams = new List<Stream>();
 
 			try
 			{
@@ -542,7 +543,9 @@ namespace Fenvodex.Utils
 					{
 						if (f != null)
 						{
-							namedStreams.Add(f.Name, await f.OpenStreamForReadAsync());
+							var fileStream = await f.OpenStreamForReadAsync();
+							openedStreams.Add(fileStream);
+							namedStreams.Add(f.Name, fileStream);
 						}
 					}
 				}
@@ -636,6 +639,10 @@ namespace Fenvodex.Utils
 				if (response != null)
 				{
 					response.Dispose();
+				}
+				foreach (var s in openedStreams)
+				{
+					s.Dispose();
 				}
 			}
 
