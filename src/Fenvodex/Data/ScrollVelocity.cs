@@ -27,9 +27,18 @@ namespace Fenvodex.Views.HomeFeed
 
         public double GetVelocity()
         {
+            if (_slidingWindow.Count < 2)
+            {
+                return 0;
+            }
             Tuple<DateTime, double> firstOffset = _slidingWindow.First();
             Tuple<DateTime, double> lastOffset = _slidingWindow.Last();
-            return (lastOffset.Item2 - firstOffset.Item2) / (lastOffset.Item1 - firstOffset.Item1).TotalMilliseconds;
+            double elapsedMilliseconds = (lastOffset.Item1 - firstOffset.Item1).TotalMilliseconds;
+            if (elapsedMilliseconds <= 0)
+            {
+                return 0;
+            }
+            return (lastOffset.Item2 - firstOffset.Item2) / elapsedMilliseconds;
         }
     }
 }
