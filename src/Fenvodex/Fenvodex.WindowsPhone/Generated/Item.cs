@@ -681,7 +681,7 @@ namespace Fenvodex.Models
                 result.originalFlip = attrItem.originalFlip;
             }
 
-            var authorSectionLink = ResolveSectionLink(SectionLink.Type.Author);
+            var authorSectionLink = attrItem.ResolveSectionLink(SectionLink.Type.Author);
             if (authorSectionLink != null)
             {
                 result.authorDisplayName = authorSectionLink.title ?? string.Empty;
