@@ -148,6 +148,7 @@ namespace Fenvodex.Views
         private void TimeoutTimer_Tick(object sender, DispatcherTimer timer)
         {
             timer.Stop();
+            SetLoadingState(false);
         }
 
         private void WebView_LoadCompleted(object sender, NavigationEventArgs e)
