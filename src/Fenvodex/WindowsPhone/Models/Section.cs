@@ -66,6 +66,7 @@ namespace Fenvodex.Models
                     Logger.Debug("Clearing {0} items for section {1}", section.Items.Count, section.remoteid);
                 }
                 section.Items.Clear();
+                InappropriateContentReporter.Instance.ContentReported -= section.Instance_ContentReported;
             }
             cachedSections.Clear();
         }
