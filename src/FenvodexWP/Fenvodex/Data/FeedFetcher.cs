@@ -154,7 +154,7 @@ namespace Fenvodex.Data
                 }
             });
 
-            await Task.Factory.StartNew(async () =>
+            await Task.Run(async () =>
             {
                 bool success = true;
                 try
@@ -178,6 +178,12 @@ namespace Fenvodex.Data
                             while (insertionIndex >= 0 && !string.Equals(pageKey, this.section.Items[insertionIndex].id))
                             {
                                 insertionIndex--;
+                            }
+
+                            // insert after the anchor item
+                            if (insertionIndex >= 0)
+                            {
+                                insertionIndex++;
                             }
                         }
 
