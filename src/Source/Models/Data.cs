@@ -51,7 +51,13 @@ namespace Fenvodex.Models
         {
             if (JsonData != null)
             {
-                ((JsonData["tocSections"] as JArray)).AddFirst(JObject.Parse(JsonConvert.SerializeObject(subscription)));
+                JArray tocSections = JsonData["tocSections"] as JArray;
+                if (tocSections == null)
+                {
+                    tocSections = new JArray();
+                    JsonData["tocSections"] = tocSections;
+                }
+                tocSections.AddFirst(JObject.Parse(JsonConvert.SerializeObject(subscription)));
                 update();
                 return true;
             }
