@@ -33,7 +33,7 @@ namespace Fenvodex.Data
 
         public static bool IsSuccess(Newtonsoft.Json.Linq.JToken response)
         {
-            return response != null && (bool)response["success"];
+            return response != null && ((bool?)response["success"] ?? false);
         }
     }
 
