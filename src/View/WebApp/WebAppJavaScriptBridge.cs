@@ -173,6 +173,7 @@ namespace Fenvodex.Web
                             resultDict[kUploadFilePathsKey] = new Dictionary<string, string> { { kCroppedImageFileURIsKey, file140Path }, { kScaledImageFileURIsKey, fileScaledPath } };
                             var responseId = GetResponseId(args);
                             await InvokeApplicationCallbackForResponseId(responseId, resultDict);
+                            return;
                         }
                     }
                     else
@@ -180,6 +181,7 @@ namespace Fenvodex.Web
                         Logger.Warn("Unable to create StorageFile from urls provided.");
                     }
                 }
+                await InvokeApplicationCallbackForResponseId(GetResponseId(args), (object)null);
             }
         }
 
