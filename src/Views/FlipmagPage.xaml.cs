@@ -290,13 +290,14 @@ namespace Fenvodex.Views
         {
             base.NavigationHelper_SaveState(sender, e);
 
+            e.PageState[kPageStateCdnHost] = _cdnHost;
+            e.PageState[kPageStateStartPage] = _startPage;
+
             if (_javaScriptBridge != null)
             {
                 var currentPageId = await _javaScriptBridge.GetCurrentPage();
-                e.PageState.Add(kPageStateStartPage, currentPageId);
+                e.PageState[kPageStateStartPage] = currentPageId;
             }
-
-            e.PageState.Add(kPageStateCdnHost, _cdnHost);
         }
 
         /// <summary>
