@@ -79,7 +79,8 @@ namespace Fenvodex.Views.HomeFeed
                 {
                     _groupType = RecommendedTile.ItemType.Topic;
                     _titleColor = Color.FromArgb(255, 238, 238, 238);
-                    BackgroundImageGird.Visibility = FooterGrid.Visibility = Visibility.Visible;
+                    BackgroundImageGird.Visibility = Visibility.Collapsed;
+                    FooterGrid.Visibility = Visibility.Visible;
                     FooterText.Text = ClientStrings.Instance.Get("find_topics_button");
                     if (Group.renderHints != null && Group.renderHints.Count > 0)
                     {
