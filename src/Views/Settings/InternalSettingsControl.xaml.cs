@@ -86,7 +86,7 @@ namespace Fenvodex.Views.Settings
                 LocalSettings.Instance.SetString(LocalSettingsKey.InternalSettingsOtherWebServerHost, WebAppServerHost.Text);
 
             var otherServer = LocalSettings.Instance.GetString(LocalSettingsKey.InternalSettingsOtherWebServerHost);
-            if (!string.IsNullOrEmpty(otherServer))
+            if (!string.IsNullOrEmpty(otherServer) && (WebAppServerComboBox.SelectedItem == null || object.Equals(WebAppServerComboBox.SelectedItem, "Other")))
                 WebAppServerHost.Text = otherServer;
 
             ContentGuideOverride.Text = LocalSettings.Instance.GetString(LocalSettingsKey.ContentGuideEditionLocale, "");
