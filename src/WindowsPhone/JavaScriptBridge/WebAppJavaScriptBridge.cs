@@ -301,7 +301,12 @@ namespace Fenvodex.Web
 
                 if (Static.AppConfig.Instance.Get("WebAppHandshakeTimeout") != null)
                 {
-                    handshakeTimer = App.RunTimerOnUIThread(OnHandshakeTimerTick, kHandshakeInterval);
+                    int handshakeTimeout;
+                    if (!int.TryParse((string)Static.AppConfig.Instance.Get("WebAppHandshakeTimeout"), out handshakeTimeout))
+                    {
+                        handshakeTimeout = kHandshakeInterval;
+                    }
+                    handshakeTimer = App.RunTimerOnUIThread(OnHandshakeTimerTick, handshakeTimeout);
                 }
             }
 
