@@ -117,7 +117,7 @@ namespace Fenvodex.Views
         private async void CommentsPage_Loaded(object sender, RoutedEventArgs e)
         {
 
-            this.IsStatus = string.IsNullOrEmpty(this.Item.title);
+            this.IsStatus = this.Item != null && string.IsNullOrEmpty(this.Item.title);
             this.ShouldEmitItemViewed = this.IsStatus;
 
             string oid = null;
@@ -331,6 +331,10 @@ namespace Fenvodex.Views
 			this.Comments.Add(cmt);
 
 			// and to our item
+			if (this.Item.Commentary.commentary == null)
+			{
+				this.Item.Commentary.commentary = new List<CommentaryItem>();
+			}
 			this.Item.Commentary.commentary.Add(cmt);
 
 			this.CommentBox.Text = string.Empty;
