@@ -406,7 +406,7 @@ namespace Fenvodex.Views {
 				}
 
 				this.Animate(animationName, fromPosition, position, duration, null, endEventHandler);
-				if(this.RootElement != null && backgroundOpacity != this.RootElement.Background.Opacity) {
+				if(this.RootElement != null && this.RootElement.Background != null && backgroundOpacity != this.RootElement.Background.Opacity) {
 					this.RootElement.Background.Animate("(Brush.Opacity)", this.RootElement.Background.Opacity, backgroundOpacity, duration, null, null);
 				}
 			}
@@ -417,7 +417,7 @@ namespace Fenvodex.Views {
 				else {
 					Canvas.SetLeft(this, position);
 				}
-				if(this.RootElement != null) {
+				if(this.RootElement != null && this.RootElement.Background != null) {
 					this.RootElement.Background.Opacity = backgroundOpacity;
 				}
 				if(endEventHandler != null) {
