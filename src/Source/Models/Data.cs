@@ -66,7 +66,7 @@ namespace Fenvodex.Models
 
         public bool Unsubscribe(string remoteid)
         {
-            if (JsonData != null)
+            if (JsonData != null && JsonData["tocSections"] is JArray)
             {
                 JArray tocSections = JsonData["tocSections"] as JArray;
                 JToken tocSectionToRemove = null;
