@@ -371,7 +371,8 @@ namespace Fenvodex.Views {
             }
 
             //check if the uri is to the local webserver
-            if (uri != null && uri.AbsoluteUri.StartsWith(LocalSettings.Instance.GetString(LocalSettingsKey.WebServerHost))) {
+            var webServerHost = LocalSettings.Instance.GetString(LocalSettingsKey.WebServerHost);
+            if (uri != null && !string.IsNullOrEmpty(webServerHost) && uri.AbsoluteUri.StartsWith(webServerHost)) {
                 //add characteristic querystring param
                 uri = HttpUtils.AddOrReplaceQueryStringParam(uri, WebApp.DevicePlatformKey, WebApp.DevicePlatformValue);
                 //test if we have local webserver credentials
