@@ -20,6 +20,16 @@ namespace Fenvodex.WindowsPhone.Tests
             Assert.Equal("u1", flip.AttributionItem.authorID);
             Assert.True(flip.AttributionItem.showServiceIcon);
 
+            // the author link of the referring item names the author, not the flip's own link
+            var linkedFlip = new Item
+            {
+                id = "flip2",
+                sectionLinks = new List<SectionLink> { new SectionLink { type = "author", title = "Bob", userID = "7" } },
+                referredByItems = new List<Item> { new Item { id = "ref", sectionLinks = new List<SectionLink> { new SectionLink { type = "author", title = "Dee", userID = "8" } } } },
+            };
+            Assert.Equal("Dee", linkedFlip.AttributionItem.authorDisplayName);
+            Assert.Equal("8", linkedFlip.AttributionItem.authorID);
+
             var flipped = new Item { id = "a", originalFlip = new Item { id = "f", service = "fenvodex" } };
             Assert.Equal("f", flipped.Oid);
         }

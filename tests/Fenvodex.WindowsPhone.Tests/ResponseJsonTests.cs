@@ -19,6 +19,7 @@ namespace Fenvodex.WindowsPhone.Tests
 
             Assert.True(Response.IsSuccess(JToken.Parse(@"{ ""success"": true }")));
             Assert.False(Response.IsSuccess(JToken.Parse(@"{ ""success"": false }")));
+            Assert.False(Response.IsSuccess(JToken.Parse(@"{ ""code"": 1106 }")));
             Assert.False(Response.IsSuccess((JToken)null));
         }
 

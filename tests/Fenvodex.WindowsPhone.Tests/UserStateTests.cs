@@ -80,6 +80,12 @@ namespace Fenvodex.WindowsPhone.Tests
             var empty = new Fenvodex.Models.Data();
             Assert.False(empty.Subscribe(new Subscription { remoteid = "sec/x" }));
             Assert.False(empty.Unsubscribe("sec/x"));
+
+            // a user state stored without a section list takes the first subscription
+            Assert.False(new State(JToken.Parse(@"{ ""type"": ""user"", ""data"": { } }")).Data.Unsubscribe("sec/x"));
+            var bare = new State(JToken.Parse(@"{ ""type"": ""user"", ""data"": { } }")).Data;
+            Assert.True(bare.Subscribe(new Subscription { remoteid = "sec/x" }));
+            Assert.Equal("sec/x", bare.TocSections[0].remoteid);
         }
 
         [Fact]
