@@ -50,7 +50,7 @@ namespace Fenvodex.Views {
 
         // Constant variables related to when to display the WebView after contentloading and DOMcontentloaded events fire respectively.
         // See HandleWebViewLoaded. By setting them to constant values a known order of events can be achieved and tests
-        // such as FLIP-19068 gain determinism.
+        // gain determinism.
         private const Int32 kWebViewShowDelayContentLoading = int.MaxValue; //was 800 but changed because BodyLoad event scripts can load late and not fire DOMConent
         private const Int32 kWebAppShowDelayContentLoading = int.MaxValue;  //was 1200 but changed because BodyLoad event scripts can load late and not fire DOMConent
         private const Int32 kWebViewShowDelayDomLoaded = 500;
@@ -288,7 +288,6 @@ namespace Fenvodex.Views {
 
             // We may not receive WebView_DOMContentLoaded because the page contains an
             // image with an invalid src, as is the case for our app load failure markup
-            // etc FLIP-32247
             var showDelay = this.IsWebApp ? kWebViewShowDelayContentLoading : kWebViewShowDelayContentLoading;
             if (showDelay < Int32.MaxValue)
                 await this.HandleWebViewLoaded(showDelay);
