@@ -110,14 +110,14 @@ namespace Fenvodex.Views
 
                 if (currentWidth + estimatedWidth < maxRowWidth)
                 {
-                    tileRow.Tiles.Add((TopicPickerTile)localTopic);
+                    tileRow.Tiles.Add(localTopic);
                     currentWidth += estimatedWidth;
                 }
                 else
                 {
                     this.TopicRows.Add(tileRow);
                     tileRow = new TopicPickerTileRow();
-                    tileRow.Tiles.Add((TopicPickerTile)localTopic);
+                    tileRow.Tiles.Add(localTopic);
                     currentWidth = estimatedWidth;
                 }
             }

@@ -59,8 +59,8 @@ namespace Fenvodex.Device
                         await DoStoreUpdate(storeUri);
                     }));
 
-                    dialog.CancelCommandIndex = (uint)0;
-                    dialog.DefaultCommandIndex = (uint)1;
+                    dialog.CancelCommandIndex = 0;
+                    dialog.DefaultCommandIndex = 1;
                     DialogManager.Show(dialog);
                 }
             }
@@ -87,8 +87,8 @@ namespace Fenvodex.Device
                         await DoHockeyUpdate(version);
                     }));
 
-                    dialog.CancelCommandIndex = (uint)0;
-                    dialog.DefaultCommandIndex = (uint)1;
+                    dialog.CancelCommandIndex = 0;
+                    dialog.DefaultCommandIndex = 1;
                     DialogManager.Show(dialog);
                 }
             }

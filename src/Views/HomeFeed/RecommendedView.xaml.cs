@@ -4,7 +4,6 @@ using Windows.UI;
 using Windows.UI.Popups;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
@@ -169,10 +168,10 @@ namespace Fenvodex.Views.HomeFeed
             var checkBox = sender as CheckBox;
             if (checkBox != null)
             {
-                var tile = ((FrameworkElement)checkBox).Tag as RecommendedTile;
+                var tile = checkBox.Tag as RecommendedTile;
                 if (tile != null)
                 {
-                    var isChecked = ((ToggleButton)checkBox).IsChecked;
+                    var isChecked = checkBox.IsChecked;
                     if (isChecked != null)
                     {
                         if (isChecked.Value)
@@ -204,7 +203,7 @@ namespace Fenvodex.Views.HomeFeed
             var checkBox = command.Id as CheckBox;
             if (checkBox != null)
             {
-                ((ToggleButton) checkBox).IsChecked = true;
+                checkBox.IsChecked = true;
             }
         }
 
@@ -213,7 +212,7 @@ namespace Fenvodex.Views.HomeFeed
             var checkBox = command.Id as CheckBox;
             if (checkBox != null)
             {
-                var tile = ((FrameworkElement)checkBox).Tag as RecommendedTile;
+                var tile = checkBox.Tag as RecommendedTile;
                 if (tile != null)
                 {
                     if (this._groupType == RecommendedTile.ItemType.Follow)

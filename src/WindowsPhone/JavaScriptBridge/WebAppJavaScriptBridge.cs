@@ -785,9 +785,9 @@ namespace Fenvodex.Web
                 }
             }
 
-            string version  = args.ContainsKey(kScriptingConsoleErrorVersion)  ? (string)args[kScriptingConsoleErrorVersion].ToString()   : null;
-            string lineno   = args.ContainsKey(kScriptingConsoleErrorLineNo)   ? (string)args[kScriptingConsoleErrorLineNo].ToString()    : null;
-            string colno    = args.ContainsKey(kScriptingConsoleErrorColNo)    ? (string)args[kScriptingConsoleErrorColNo].ToString()     : null;
+            string version  = args.ContainsKey(kScriptingConsoleErrorVersion)  ? args[kScriptingConsoleErrorVersion].ToString()   : null;
+            string lineno   = args.ContainsKey(kScriptingConsoleErrorLineNo)   ? args[kScriptingConsoleErrorLineNo].ToString()    : null;
+            string colno    = args.ContainsKey(kScriptingConsoleErrorColNo)    ? args[kScriptingConsoleErrorColNo].ToString()     : null;
             string stack    = args.ContainsKey(kScriptingConsoleErrorStack)    ? (string)args[kScriptingConsoleErrorStack]                : null;
 
             string errorMessage = String.Format("{0}, {1}, {2}[{3}]@{4}:{5}", name, message, filename, version, lineno, colno);
@@ -1363,11 +1363,11 @@ namespace Fenvodex.Web
                 var secondaryTile = new SecondaryTile(sectionID,
                                                                         pinToStartLabel,
                                                                         pinToStartDeeplink,
-                                                                        (Uri)localFileUris["150x150"],
+                                                                        localFileUris["150x150"],
                                                                         TileSize.Square150x150);
-                if (localFileUris.ContainsKey("310x150")) secondaryTile.VisualElements.Wide310x150Logo = (Uri)localFileUris["310x150"];
-                if (localFileUris.ContainsKey("310x310")) secondaryTile.VisualElements.Square310x310Logo = (Uri)localFileUris["310x310"];
-                if (localFileUris.ContainsKey("30x30")) secondaryTile.VisualElements.Square30x30Logo = (Uri)localFileUris["30x30"];
+                if (localFileUris.ContainsKey("310x150")) secondaryTile.VisualElements.Wide310x150Logo = localFileUris["310x150"];
+                if (localFileUris.ContainsKey("310x310")) secondaryTile.VisualElements.Square310x310Logo = localFileUris["310x310"];
+                if (localFileUris.ContainsKey("30x30")) secondaryTile.VisualElements.Square30x30Logo = localFileUris["30x30"];
 
                 secondaryTile.VisualElements.ShowNameOnSquare150x150Logo = true;
                 secondaryTile.VisualElements.ShowNameOnWide310x150Logo = true;

@@ -316,7 +316,7 @@ namespace Fenvodex.Views
 					mediumURL = User.Current.ProfileImageUrl
 				},
                 text = this.CommentBox.Text,
-                dateCreated = (long)DateUtils.TimeSinceEpoch(),
+                dateCreated = DateUtils.TimeSinceEpoch(),
                 type= "comment"
 			};
 

@@ -46,7 +46,7 @@ namespace Fenvodex.Views.Settings
             double actualWidth;
             LoadingPanel.Width = actualWidth = this.ActualWidth;
             this.RootGrid.Width = actualWidth;
-            Windows.UI.Xaml.Media.GeneralTransform generalTransform1 = this.RootGrid.TransformToVisual((UIElement)this);
+            Windows.UI.Xaml.Media.GeneralTransform generalTransform1 = this.RootGrid.TransformToVisual(this);
             Point point = generalTransform1.TransformPoint(new Point(0.0, 0.0));
             Grid rootGrid = this.RootGrid;
             double actualHeight;
