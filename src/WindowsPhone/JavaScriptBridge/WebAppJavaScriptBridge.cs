@@ -1026,13 +1026,13 @@ namespace Fenvodex.Web
             popup.VerticalOffset   = y;
             popup.Child            = overlay;
 
-            overlay.Click += ((RoutedEventHandler)delegate(Object r, RoutedEventArgs eventArgs)
+            overlay.Click += delegate(Object r, RoutedEventArgs eventArgs)
             {
                 var result = new Dictionary<string, object> {};
                 var t = ScriptNotifyRespond(responseId, result, true);
-            });
+            };
 
-            popup.Closed += ((EventHandler<Object>)delegate(Object r, Object eventArgs)
+            popup.Closed += delegate(Object r, Object eventArgs)
             {
                 var result = new Dictionary<string, object> {};
                 var t = ScriptNotifyRespond(responseId, result, true);
@@ -1040,7 +1040,7 @@ namespace Fenvodex.Web
                 {
                     openClickOverlayPopups.Remove(id);
                 }
-            });
+            };
 
             if (!string.IsNullOrEmpty(id))
             {
