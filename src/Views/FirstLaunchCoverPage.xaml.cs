@@ -32,19 +32,19 @@ namespace Fenvodex.Views {
             TermsAndPrivacyText.Inlines.Add(new Run { Text = termsFormat.Substring(0, termsFormat.IndexOf("<")) });
 
             // The terms string, which should be a hyperlink and properly decorated.
-            var link1 = new Hyperlink { Foreground = new SolidColorBrush(Colors.White) };
-            link1.Inlines.Add(new Run { Text = ClientStrings.Instance.Get("about_screen_terms_of_use") });
-            link1.Click += TermsText_Click;
-            TermsAndPrivacyText.Inlines.Add(link1);
+            var termsLink = new Hyperlink { Foreground = new SolidColorBrush(Colors.White) };
+            termsLink.Inlines.Add(new Run { Text = ClientStrings.Instance.Get("about_screen_terms_of_use") });
+            termsLink.Click += TermsText_Click;
+            TermsAndPrivacyText.Inlines.Add(termsLink);
 
             // The second part of the terms string.
             TermsAndPrivacyText.Inlines.Add(new Run { Text = termsFormat.Substring(termsFormat.IndexOf("a>") + 2, termsFormat.IndexOf("<a href=\"{1}\"") - termsFormat.IndexOf("a>") - 2) });
 
             // The privacy string, which should be a hyperlink and properly decorated.
-            var link2 = new Hyperlink { Foreground = new SolidColorBrush(Colors.White) };
-            link2.Inlines.Add(new Run { Text = ClientStrings.Instance.Get("about_screen_privacy_policy") });
-            link2.Click += PrivacyText_Click;
-            TermsAndPrivacyText.Inlines.Add(link2);
+            var privacyLink = new Hyperlink { Foreground = new SolidColorBrush(Colors.White) };
+            privacyLink.Inlines.Add(new Run { Text = ClientStrings.Instance.Get("about_screen_privacy_policy") });
+            privacyLink.Click += PrivacyText_Click;
+            TermsAndPrivacyText.Inlines.Add(privacyLink);
 
             if (DeviceInfo.Language.IndexOf("zh-Hans") != -1)
             {

@@ -68,8 +68,7 @@ namespace Fenvodex.Device
             {
                 var hockeyApiUrl = new Uri(string.Format("https://rink.hockeyapp.net/api/2/apps/{0}.json", App.kHockeyAppAPIKey));
 
-                var responseJson = await HttpUtils.DownloadRemoteFileToJSONObject<JToken>(hockeyApiUrl);
-                var versions = responseJson;
+                var versions = await HttpUtils.DownloadRemoteFileToJSONObject<JToken>(hockeyApiUrl);
                 var version = versions.FirstOrDefault();
 
                 var latest_version = System.Version.Parse(version["version"].ToString());

@@ -120,8 +120,7 @@ namespace Fenvodex.Views
                     try
                     {
                         ContactStore store = await ContactManager.RequestStoreAsync();
-                        ContactStore store2 = store;
-                        IReadOnlyList<Contact> list = await store2.FindContactsAsync();
+                        IReadOnlyList<Contact> list = await store.FindContactsAsync();
                         if (list != null)
                         {
                             foreach (Contact contact in list)

@@ -43,15 +43,11 @@ namespace Fenvodex.Views.Settings
 
         private void FLAdminControl_Loaded(object sender, RoutedEventArgs e)
         {
-            double actualWidth;
-            LoadingPanel.Width = actualWidth = this.ActualWidth;
-            this.RootGrid.Width = actualWidth;
-            Windows.UI.Xaml.Media.GeneralTransform generalTransform1 = this.RootGrid.TransformToVisual(this);
-            Point point = generalTransform1.TransformPoint(new Point(0.0, 0.0));
-            Grid rootGrid = this.RootGrid;
-            double actualHeight;
-            LoadingPanel.Height = actualHeight = this.ActualHeight - point.Y;
-            rootGrid.Height = actualHeight;
+            LoadingPanel.Width = this.ActualWidth;
+            this.RootGrid.Width = this.ActualWidth;
+            Point point = this.RootGrid.TransformToVisual(this).TransformPoint(new Point(0.0, 0.0));
+            LoadingPanel.Height = this.ActualHeight - point.Y;
+            this.RootGrid.Height = LoadingPanel.Height;
 
             // The account's management pages of the web app
             this.WebView.Navigate(WebApp.GetAppIndexUri("/accounts"));

@@ -69,12 +69,9 @@ namespace Fenvodex.Web
                         Logger.Warn("Handshake timeout occurred after {0}ms", elapsedMilliseconds);
                         timer.Stop();
 
-                        var webAppControllerResult = await InvokeJavaScript(string.Format("typeof({0})", kWebAppGlobalController));
-                        var appController = webAppControllerResult;
-                        var healthCheckFunctionResult = await InvokeJavaScript(string.Format("typeof({0}.healthCheck)", kWebAppGlobalController));
-                        var healthCheckFunction = healthCheckFunctionResult;
-                        var requireResult = await InvokeJavaScript("typeof(require)");
-                        var require = requireResult;
+                        var appController = await InvokeJavaScript(string.Format("typeof({0})", kWebAppGlobalController));
+                        var healthCheckFunction = await InvokeJavaScript(string.Format("typeof({0}.healthCheck)", kWebAppGlobalController));
+                        var require = await InvokeJavaScript("typeof(require)");
                         Logger.Debug("typeof(FLAppController) == {0}, typeof(FLAppController.healthCheck) == {1}, typeof(require) == {2}", appController, healthCheckFunction, require);
                         var msgDialog = new MessageDialog(ClientStrings.Instance.Get("windows_webapp_handshake_failed_message"), ClientStrings.Instance.Get("error_general_header"));
                         msgDialog.Commands.Add(new UICommand(DynamicStrings.Instance.Get("Hint-noThanksButton")));
