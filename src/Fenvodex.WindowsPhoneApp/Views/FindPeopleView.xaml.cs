@@ -108,8 +108,8 @@ namespace Fenvodex.Views
             this.Groups.Clear();
             this.LoadingProgressRing.IsActive = false;
             this.LoginGrid.Visibility = this.FetchFailedPanel.Visibility = this.EmptyFollowsGrid.Visibility = this.LoadingPanel.Visibility = Visibility.Collapsed;
-            Fenvodex.Models.Service item = Fenvodex.Models.User.Current.FindService(this.Service);
-            if ((item != null) || string.Equals(this.Service, "contacts"))
+            Fenvodex.Models.Service service = Fenvodex.Models.User.Current.FindService(this.Service);
+            if ((service != null) || string.Equals(this.Service, "contacts"))
             {
                 this.LoadingPanel.Visibility = Visibility.Visible;
                 this.LoadingProgressRing.IsActive = true;

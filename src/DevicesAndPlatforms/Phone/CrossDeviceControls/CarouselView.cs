@@ -114,11 +114,11 @@ namespace Fenvodex.Controls
             }
 
             _itemScrollOffsets.Clear();
-            double for_iter = _totalCarouselWidth - _scroller.ActualWidth;
+            double scrollableWidth = _totalCarouselWidth - _scroller.ActualWidth;
 
-            if (for_iter > 0)
+            if (scrollableWidth > 0)
             {
-                for (double i = 0; i <= Math.Min(this._totalCarouselWidth, Math.Max(this._totalCarouselWidth - _scroller.ActualWidth, 0)); i += (for_iter / (this.Items.Count == 1 ? 1 : (this.Items.Count - 1))))
+                for (double i = 0; i <= Math.Min(this._totalCarouselWidth, Math.Max(this._totalCarouselWidth - _scroller.ActualWidth, 0)); i += (scrollableWidth / (this.Items.Count == 1 ? 1 : (this.Items.Count - 1))))
                 {
                     _itemScrollOffsets.Add(i);
                 }
