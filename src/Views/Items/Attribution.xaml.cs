@@ -95,7 +95,7 @@ namespace Fenvodex.Views.Items
 
                 var hasReferrer = this.Item.referredSection != null && !string.IsNullOrEmpty(this.Item.referredSection.title) && !string.Equals(this.Item.sectionID, this.Item.referredSection.remoteid);
                 var isFromFenvodex = this.Item.originalFlipSection != null && !string.IsNullOrEmpty(this.Item.originalFlipSection.title) &&
-                    !string.Equals(this.Item.sectionID, this.Item.originalFlipSection.remoteid) && Object.Equals(this.Item.originalFlipSection, "fenvodex") &&
+                    !string.Equals(this.Item.sectionID, this.Item.originalFlipSection.remoteid) && string.Equals(this.Item.originalFlipSection.service, "fenvodex") &&
                     (this.Item.flippedByItem == null || !string.Equals(this.Item.flippedByItem.authorID, this.Item.originalFlipSection.authorID));
 
                 string line = null;
