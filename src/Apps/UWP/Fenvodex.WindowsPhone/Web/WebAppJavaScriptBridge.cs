@@ -87,13 +87,13 @@ namespace Fenvodex.Web
 
         public async Task ReportBug(bool isInternalUser)
         {
-            await App.RunOnUIThread(WebAppJavaScriptBridge_NavigationCompletedAsync);
+            await InvokeJavaScriptFunction(kWebAppGlobalController, "reportBug", isInternalUser);
         }
 
         public async Task Search(string query)
         {
             await Task.Delay(50);
-            await InvokeJavaScriptFunction(kWebAppGlobalController, "resize");
+            await InvokeJavaScriptFunction(kWebAppGlobalController, "search", query);
         }
 
         async void WebAppJavaScriptBridge_NavigationCompletedAsync()
